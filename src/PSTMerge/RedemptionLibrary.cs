@@ -1,0 +1,206 @@
+namespace PSTMerge
+{
+    #region Initialization
+    using System.Collections;
+    using System.Collections.Specialized;
+    using System.Data;
+    using System.IO;
+    using System.Windows.Forms;
+
+    using log4net;
+    using Redemption;
+    using PrinoVex.FSMapiProvider;
+    using PrinoVex.OutlookDataFile;
+
+    #endregion
+
+    internal partial class RedemptionLibrary
+    {
+        #region Local Variables
+        
+        /// <summary>
+        /// Registry subkey under which Windows registers the install paths of applications by
+        /// executable name.
+        /// </summary>
+        private const string RegKey = @"Software\Microsoft\Windows\CurrentVersion\App Paths";
+        internal string m_DuplicateFolderStr = string.Empty;
+        internal RDOPstStore m_objDuplicateStore;
+        /// <summary>
+        /// Destination and source stores are opened through separate RDO sessions, so a store
+        /// object is only valid with the session that opened it.
+        /// </summary>
+        public Redemption.RDOSession m_objDestRDOSession;
+        public Redemption.RDOSession m_objSourceRDOSession;
+        public Redemption.RDOPstStore m_objSourceStore;
+        //Global Variable for Destination RDOPstStore
+        public Redemption.RDOPstStore m_objDestinationStore;
+        /// <summary>
+        /// Separate store references let the destination, verification and merge-source stores stay
+        /// open alongside the main source store.
+        /// </summary>
+        public Redemption.RDOPstStore m_objVerifyStore;
+        public Redemption.RDOPstStore m_objMergeSourceStore;
+        //Global folder
+        public Redemption.RDOFolder m_objDestFolder;
+        public Redemption.RDOFolder m_objSimilarFolder;
+        public Redemption.RDOFolder m_objParentFolder;
+        //Global Variables
+        public string m_strPstName;
+        public bool m_bIsNewPST;
+        private bool m_blbtnDuplicate = false;
+        private bool m_bExcludeDeletedItems;
+        private bool m_bMergeContact;
+        private bool m_bMerge;
+        private bool m_bJoin;
+        /// <summary>
+        /// Declared as long so a running item tally over many large stores does not overflow an
+        /// int.
+        /// </summary>
+        private long p_lngItemTrack;
+        private Reciever m_objReciever;
+        private string m_Outlookversion;
+        private string m_strSourcePstPath;
+        private string m_FileNameWithoutExt;
+        #endregion
+
+        #region Public Variables
+        /// <summary>
+        /// Public flags and counters below start at false, zero or empty, so a fresh instance
+        /// reports nothing merged and no options selected.
+        /// </summary>
+        public bool m_bRootflag = false;
+        public bool m_bisUnicode = false;
+        public bool m_bIsSimilar = false;
+        public bool m_bIsParent = false;
+        public bool m_bRemoveDuplicates = false;
+        public bool m_bIsDemoVer = false;
+        public int m_iTotalFolderCount = 0;
+        public int m_iFolderCnt = 0;
+        public int m_iSubFolderCount = 0;
+        public int m_iMergedFolderCnt = 0;
+        public int m_iPstCnt = 0;
+        public int m_iItm = 0;
+        public bool m_bOutlookInstalled;
+        public bool m_IsDriveFull = false;
+        public string m_ParentFolderText;
+        public string rootNodeText = string.Empty;
+        /// <summary>
+        /// Holds items already found during duplicate checking; null until assigned, so readers
+        /// must check before use.
+        /// </summary>
+        public ListDictionary m_DupItems;
+        /// <summary>
+        /// Stays null until a comparison table is built; callers must not assume it exists.
+        /// </summary>
+        public System.Data.DataTable m_objCompareTable = null;
+        public ArrayList subFolderList;
+        public ArrayList folderList;
+        public ArrayList uniqueItemList;
+        #endregion
+
+        #region Private Variables
+        private System.Data.DataTable m_DupItemsDataTable;
+        /// <summary>
+        /// Default folder name used while no other folder name has been determined.
+        /// </summary>
+        private string m_strAlterFoldName = "Undetermined";
+        private string m_strOldPSTName = string.Empty;
+        /// <summary>
+        /// Created at construction, so it can be used without a null check.
+        /// </summary>
+        private ListDictionary m_lstFldrName = new ListDictionary();
+        /// <summary>
+        /// Null until assigned, unlike the folder-name list above.
+        /// </summary>
+        private ListDictionary lstOfPwdPSTFiles = null;
+        private ListDictionary m_folderList = null;
+        private ListDictionary m_dupFolderList = null;
+        private int mailscnttest = 0;
+        private int m_count = 0;
+        private int f_iDup = 0;
+        private int f_iItm = 0;
+        private RDOPstStore m_rdoSourceStore;
+
+        private string m_DatainLog = null;
+        private string m_strSavePath = null;
+        /// <summary>
+        /// Logger is named after the declaring type, so log4net configuration for this class
+        /// applies to all its entries.
+        /// </summary>
+        private static readonly ILog m_objLog4Net = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+        private StreamWriter strmWriter;
+        #endregion
+
+        #region Event Handlers
+
+        //for sending Status msgs, mail info,
+        public delegate void PreviewMailItems(BrowseMailItems object1);
+        public event PreviewMailItems mailItemEvent;
+
+        public delegate void PreviewContactItems(BrowseContactItems object1);
+        public event PreviewContactItems contactItemEvent;
+
+        public delegate void PreviewCalenderItems(BrowseCalenderItems object1);
+        public event PreviewCalenderItems calenderItemEvent;
+
+        public delegate void PreviewJournalItems(BrowseJournalItems object1);
+        public event PreviewJournalItems jounalItemEvent;
+
+        public delegate void PreviewNoteItems(BrowseNoteItems object1);
+        public event PreviewNoteItems noteItemEvent;
+
+        public delegate void PreviewTaskItems(BrowseTaskItems object1);
+        public event PreviewTaskItems taskItemEvent;
+
+        // for Columns header
+        public delegate void AddMailColumns();
+        public event AddMailColumns addMailColumnsEvent;
+                   
+        public delegate void AddContactColums();
+        public event AddContactColums addContactColEvent;
+
+        public delegate void AddCalenderColumns();
+        public event AddCalenderColumns addCalenderColEvent;
+
+        public delegate void AddJournalColumns();
+        public event AddJournalColumns addJournalColEvent;
+
+        public delegate void AddNoteColumns();
+        public event AddNoteColumns addNoteColEvent;
+
+        public delegate void AddTaskColumns();
+        public event AddTaskColumns addTaskColEvent;
+
+        public delegate void LabelUpdate(string strText);
+        public event LabelUpdate labelEvent;
+
+        public delegate void ProgressUpdate(string message);
+        public event ProgressUpdate progressEvent;
+
+        public delegate void AddNodes();
+        public event AddNodes addingNodesEvent;
+
+        public delegate void UpdateItemCount(string strText);
+        public event UpdateItemCount itemCountEvent;
+
+        public delegate void MergedFolderCntUpdate();
+        public event MergedFolderCntUpdate mergedFoldCntEvent;
+
+        /// <summary>
+        /// Parameters are the source folder count and the source item count, in that order.
+        /// </summary>
+        public delegate void UpdatRLProgress(int p_iSourceFolCnt, int p_intSourceItemCnt);
+        public event UpdatRLProgress UpdateProgressEvntRL;
+
+        public delegate void UpdatePstFldr(string p_strPathWithFldrName);
+        public event UpdatePstFldr PFldrname;
+
+        /// <summary>
+        /// Parameters are the source store folder count and the source store item count, in that
+        /// order.
+        /// </summary>
+        public delegate void UpdateDGVCount(int p_iSourceStoreFoldCnt, int p_iSourceStoreInItemCnt);
+        public event UpdateDGVCount RedLib_dgvCnt;
+        #endregion
+    }
+}
