@@ -377,6 +377,8 @@ namespace PSTMerge
         public void assignLogFile(bool p_isLogFlag)
         {
             m_bIsLogFile = p_isLogFlag;
+            // Off stops every log output until logging is turned on again.
+            LogManager.GetRepository().Threshold = m_bIsLogFile ? log4net.Core.Level.All : log4net.Core.Level.Off;
             if (m_bIsLogFile == true)
             {
                 Application.DoEvents();
@@ -1293,11 +1295,14 @@ namespace PSTMerge
             {
                 Application.DoEvents();
                 string l_strText = p_strFolderName;
-                // The root node is only stored here, not added to the tree.
+                // The root node is added to the tree and becomes the main root, so the nodes of
+                // every mode go under it.
                 if (isRoot)
                 {
                     m_objMergePSTRootNode = new TreeNode(l_strText);
                     string l_strPKString = null;
+                    m_mainRootNode = m_objMergePSTRootNode;
+                    m_objPstMergeFrm.Invoke(new updateTreeView(treeViewUpdate));
                 }
                 else
                 {
@@ -1741,6 +1746,28 @@ namespace PSTMerge
         }
 
         /// <summary>
+        /// Shows the items of the merged-file folder of a tree node in the preview form; the main
+        /// form stays disabled until the preview closes.
+        /// </summary>
+        /// <param name="p_objNode">Node of the merged-file tree</param>
+        public void previewFolder(TreeNode p_objNode)
+        {
+            try
+            {
+                bool l_bIsRoot = p_objNode.Parent == null;
+                string l_strParentName = l_bIsRoot ? "" : splitFolderName(p_objNode.Parent.Text);
+                m_objPreviewForm = new PreviewForm(this);
+                m_objPstMergeFrm.Enabled = false;
+                m_objPreviewForm.Show();
+                m_objRedemptionLib.previewItemDisplay(m_strDestPstPath, splitFolderName(p_objNode.Text), l_strParentName, l_bIsRoot);
+            }
+            catch (Exception ex)
+            {
+                m_objLog4Net.Error(" RecieverClass -> previewFolder() : " + ex.Message);
+            }
+        }
+
+        /// <summary>
         /// Sets the Null refernce to preveiw form
         /// </summary>
         public void setNullReference()
@@ -2100,10 +2127,11 @@ namespace PSTMerge
                 ProfileForm l_Obj = new ProfileForm();
                 l_Obj.ShowDialog();
                 
-                // Read after the dialog closes, whatever it returned. RedemptionLibrary received
-                // these fields' earlier values when it was constructed.
+                // Read after the dialog closes, whatever it returned, and handed on to the
+                // library's session.
                 m_strProfileName = l_Obj.m_strProfileName;
                 m_strProfilePwd = l_Obj.m_strProfilePwd;
+                m_objRedemptionLib.selectProfile(m_strProfileName, m_strProfilePwd);
              }
             catch (Exception ex)
             {

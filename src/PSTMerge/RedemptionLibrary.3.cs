@@ -298,6 +298,126 @@ namespace PSTMerge
             }
         }
 
+        /// <summary>
+        /// Merges one source folder and every subfolder below it into the same path of the
+        /// destination, then shows the folder in the merged-file tree under the root node.
+        /// </summary>
+        /// <param name="p_SourceStore">Source store object</param>
+        /// <param name="p_objFolder">Source folder object</param>
+        /// <param name="p_strFolderPath">Hierarchy path of the folder, such as \\Store\Folder</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void mergePSTItems(RDOPstStore p_SourceStore, RDOFolder p_objFolder, string p_strFolderPath)
+        {
+            try
+            {
+                PFldrname(p_strFolderPath);
+                mergePSTExec(p_SourceStore, p_objFolder, p_strFolderPath);
+                for (int i = 1; i <= p_objFolder.Folders.Count; i++)
+                {
+                    RDOFolder l_objSubFolder = p_objFolder.Folders[i];
+                    mergePSTItems(p_SourceStore, l_objSubFolder, p_strFolderPath + "\\" + l_objSubFolder.Name);
+                }
+
+                // Only top folders become tree nodes, and only the ones that were merged: in
+                // contacts mode the other folders are never created in the destination.
+                if (p_objFolder.Parent.EntryID != p_SourceStore.IPMRootFolder.EntryID || !m_folderList.Contains(p_strFolderPath))
+                    return;
+
+                RDOFolder l_objDestFolder = (RDOFolder)m_folderList[p_strFolderPath];
+                subFolderList.Clear();
+                foreach (RDOFolder l_objDestSubFolder in l_objDestFolder.Folders)
+                {
+                    subFolderList.Add(l_objDestSubFolder.Name);
+                }
+
+                // A folder name gets one node per run; a later source only updates its count.
+                if (checkFolderName(p_objFolder.Name))
+                {
+                    MergeRootItemProgress_C(l_objDestFolder.Items.Count, p_objFolder.Name);
+                }
+                else
+                {
+                    folderList.Add(p_objFolder.Name);
+                    addingNodesEvent(p_objFolder.Name + " [" + l_objDestFolder.Items.Count + "]", false, subFolderList, l_objDestFolder.Items.Count, rootNodeText);
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLog4Net.Error(" RedemptionLibrary class -> mergePSTItems() : " + ex.Message);
+                m_objLog4Net.Error("StackTrace:" + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Copies one item into the destination folder. When duplicates are removed, an item whose
+        /// folder, subject, sender and received time were already copied in this run is skipped
+        /// and written to the duplicates file instead.
+        /// </summary>
+        /// <param name="p_objDestFolder">Destination folder object</param>
+        /// <param name="p_objMail">Source item</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void addItemToDestination(RDOFolder p_objDestFolder, RDOMail p_objMail)
+        {
+            try
+            {
+                m_iItm++;
+                if (m_blbtnDuplicate)
+                {
+                    DateTime l_dtReceived = p_objMail.ReceivedTime;
+                    string l_strReceived = ANSIDateFormat(l_dtReceived.Year, l_dtReceived.Month, l_dtReceived.Day, l_dtReceived.Hour, l_dtReceived.Minute, l_dtReceived.Second, false);
+                    string l_strKey = createMD5Hash(((RDOFolder2)p_objDestFolder).FolderPath + "|" + p_objMail.Subject + "|" + p_objMail.SenderEmailAddress + "|" + l_strReceived);
+                    if (m_DupItems.Contains(l_strKey))
+                    {
+                        f_iDup++;
+                        PstMergeFrm.strmwrFile.WriteLine(m_strSourcePstPath + "," + ((RDOFolder2)p_objMail.Parent).FolderPath + "," + p_objMail.Subject + "," + p_objMail.SenderEmailAddress + "," + l_strReceived);
+                    }
+                    else
+                    {
+                        m_DupItems.Add(l_strKey, null);
+                        copyMail(p_objMail, (RDOFolder2)p_objDestFolder);
+                        f_iItm++;
+                    }
+                }
+                else
+                {
+                    copyMail(p_objMail, (RDOFolder2)p_objDestFolder);
+                    f_iItm++;
+                }
+                RedLib_dgvCnt(f_iDup, f_iItm);
+            }
+            catch (Exception ex)
+            {
+                m_objLog4Net.Error(" RedemptionLibrary class -> addItemToDestination() : " + ex.Message);
+                m_objLog4Net.Error("StackTrace:" + ex.StackTrace);
+            }
+        }
+
+        // Raisers of the progress events.
+        private void MergeProgress_C(int p_iPercentVal)
+        {
+            progressEvent(p_iPercentVal);
+        }
+
+        private void MergeProgressM_C(int p_iMergedFoldCnt)
+        {
+            mergedFoldCntEvent(p_iMergedFoldCnt);
+        }
+
+        private void MergeFldrMsgProgress_C(int p_iPstCnt, string p_strPstPath, string p_strFoldName)
+        {
+            labelEvent(p_iPstCnt, p_strPstPath, p_strFoldName);
+        }
+
+        private void MergeRootItemProgress_C(long p_lngItemCnt, string p_strFolderName)
+        {
+            itemCountEvent(p_lngItemCnt, p_strFolderName);
+        }
+
+        private void OnCompleteProcess_C(string p_strStatus)
+        {
+            aq(p_strStatus);
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void addnode(string p_foldername, string p_defaultType)
         {

@@ -346,7 +346,8 @@ namespace PSTMerge
                 // afterwards.
                 m_bRootflag = true;
                 subFolderList.Clear();
-                ak(NewPST, m_bRootflag, subFolderList, 0, rootNodeText);
+                folderList.Clear();
+                addingNodesEvent(NewPST, m_bRootflag, subFolderList, 0, rootNodeText);
                 m_bRootflag = false;
                 bIsMergePstCreated = true;
             }

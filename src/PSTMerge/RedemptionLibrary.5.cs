@@ -550,6 +550,7 @@ namespace PSTMerge
         {
             try
             {
+                m_objMergeSourceStore = m_objSourceRDOSession.LogonPstStore(p_strMergedPstPath);
                 displayItems(m_objMergeSourceStore.IPMRootFolder, p_strFolderClick, p_strParentName, p_bIsRoot);
             }
             catch (Exception p_objException)
@@ -580,7 +581,7 @@ namespace PSTMerge
                     string strSubject = "";
                     string strReceivedTime = "";
                     string strSize = "";
-                    ac(); //Mail Data
+                    addMailColumnsEvent(); //Mail Data
                     int iRowCnt = 0;
                     decimal decSizeinKB=0;
 
@@ -594,7 +595,7 @@ namespace PSTMerge
                         strSize = decSizeinKB.ToString("#0");
 
                         // Adding Value to mail datagrid view
-                        w(strSender, strSubject, strReceivedTime, strSize, iRowCnt); //Mail Data
+                        mailItemEvent(strSender, strSubject, strReceivedTime, strSize, iRowCnt); //Mail Data
                         iRowCnt++;
                     }
 
@@ -614,7 +615,7 @@ namespace PSTMerge
                             string strSubject = "";
                             string strReceivedTime = "";
                             string strSize = "";
-                            ac(); //Mail Data
+                            addMailColumnsEvent(); //Mail Data
                             if (var.Items.Count > 0)
                             {
                                 int iRowCnt = 0;
@@ -633,7 +634,7 @@ namespace PSTMerge
                                     strSize = decSizeinKB.ToString("#0");
 
                                     // Adding Value to mail datagrid view
-                                    w(strSender, strSubject, strReceivedTime, strSize, iRowCnt); //Mail Data
+                                    mailItemEvent(strSender, strSubject, strReceivedTime, strSize, iRowCnt); //Mail Data
 
                                     iRowCnt++;
                                 }
@@ -648,7 +649,7 @@ namespace PSTMerge
                             string strMiddleName = "";
                             string strLastName = "";
                             string strEmail1Address = "";
-                            ad(); // Contact Data
+                            addContactColEvent(); // Contact Data
 
                             if (var.Items.Count > 0)
                             {
@@ -664,7 +665,7 @@ namespace PSTMerge
                                     strEmail1Address = objContact.Email1Address;
 
                                     // Adding Value to mail datagrid view
-                                    x(strFirstName, strMiddleName, strLastName, strEmail1Address, iRowCnt); // Contact Data
+                                    contactItemEvent(strFirstName, strMiddleName, strLastName, strEmail1Address, iRowCnt); // Contact Data
                                     iRowCnt++;
                                 }
                             }
@@ -677,7 +678,7 @@ namespace PSTMerge
                             string strStartDate = "";
                             string strClndSubject = "";
                             string strLocation = "";
-                            ae(); //  Calender Data
+                            addCalenderColEvent(); //  Calender Data
                             if (var.Items.Count > 0)
                             {
                                 int iRowCnt = 0;
@@ -687,7 +688,7 @@ namespace PSTMerge
                                     strClndSubject = objCalender.Subject;
                                     strLocation = objCalender.Location;
                                     //  Adding Value to mail datagrid view
-                                    y(strStartDate, strClndSubject, strLocation, iRowCnt); // Calender Data
+                                    calenderItemEvent(strStartDate, strClndSubject, strLocation, iRowCnt); // Calender Data
                                     iRowCnt++;
                                 }
                             }
@@ -701,7 +702,7 @@ namespace PSTMerge
                             string strJournalType = "";
                             string strJounralStartDate = "";
                             string strJounralDuration = "";
-                            af(); // preview journal grid
+                            addJournalColEvent(); // preview journal grid
 
 
                             if (var.Items.Count > 0)
@@ -715,7 +716,7 @@ namespace PSTMerge
                                     strJounralDuration = objJournal.Duration.ToString();
 
                                     // Adding Value to preview journal data grid
-                                    z(strJounralSubject, strJournalType, strJounralStartDate,
+                                    jounalItemEvent(strJounralSubject, strJournalType, strJounralStartDate,
                                         strJounralDuration, iRowCnt); 
                                     iRowCnt++;
                                 }
@@ -728,7 +729,7 @@ namespace PSTMerge
                         {
                             string strNoteSubject = "";
                             string strModifiedDate = "";
-                            ag(); // preview Note grid
+                            addNoteColEvent(); // preview Note grid
 
                             if (var.Items.Count > 0)
                             {
@@ -739,7 +740,7 @@ namespace PSTMerge
                                     strModifiedDate = objNote.ReceivedTime.ToString();
 
                                     // Adding Value to preview note data grid
-                                    aa(strNoteSubject, strModifiedDate, iRowCnt); 
+                                    noteItemEvent(strNoteSubject, strModifiedDate, iRowCnt); 
                                     iRowCnt++;
                                 }
                             }
@@ -754,7 +755,7 @@ namespace PSTMerge
                             string strDueDate = "";
                             string strCompletePercentage = "";
                             string strCategories = "";
-                            ah(); // preview task grid
+                            addTaskColEvent(); // preview task grid
 
                             if (var.Items.Count > 0)
                             {
@@ -768,7 +769,7 @@ namespace PSTMerge
                                     strCategories = objTask.Categories;
 
                                     // Adding Value to preview task data grid
-                                    ab(strTaskSubject, strTaskStatus, strDueDate,
+                                    taskItemEvent(strTaskSubject, strTaskStatus, strDueDate,
                                         strCompletePercentage, strCategories, iRowCnt);
                                     iRowCnt++;
                                 }
@@ -1120,14 +1121,14 @@ namespace PSTMerge
                     // (n)" in the destination, where n is the file's counter.
                     m_objDestFolder =  m_objDestinationStore.IPMRootFolder.Folders.Add
                         ("Personal Folder (" + iPstCnt+")");
-                    am(iPstCnt);
+                    MergeProgressM_C(iPstCnt);
                     m_iTotalFolderCount = 0;
                     // The total used for progress is the number of top-level folders in the source
                     // root, counted before any copy.
                     m_iTotalFolderCount = m_objSourceStore.IPMRootFolder.Folders.Count;
 
                     strCurrProcStatus = m_objDestFolder.Name;
-                    ak(strCurrProcStatus,
+                    addingNodesEvent(strCurrProcStatus,
                         m_bRootflag, subFolderList , m_iTotalFolderCount, rootNodeText);
 
                     m_ParentFolderText = strCurrProcStatus;
@@ -1146,7 +1147,7 @@ namespace PSTMerge
                                 if (m_iFolderCnt > 2)
                                 {
                                     iProgresVal = 100;
-                                    aj(iProgresVal);
+                                    MergeProgress_C(iProgresVal);
                                     break;
                                 }
                             }
@@ -1157,11 +1158,11 @@ namespace PSTMerge
                             // exist. Example: 2 copied of 8 gives (2/8)*100 = 25.
                             f_fTest = ((float)m_iFolderCnt / (float)m_iTotalFolderCount) * 100;
                             iProgresVal = (int)f_fTest;
-                            ak(strCurrProcStatus,
+                            addingNodesEvent(strCurrProcStatus,
                                m_bRootflag, subFolderList, m_iTotalFolderCount, m_ParentFolderText);
 
-                            ai(iPstCnt, p_strSourcePstPath, var.Name);
-                            aj(iProgresVal);
+                            MergeFldrMsgProgress_C(iPstCnt, p_strSourcePstPath, var.Name);
+                            MergeProgress_C(iProgresVal);
 
                         }
                     }// End traverse folder
@@ -1225,7 +1226,7 @@ namespace PSTMerge
                     // int.
                     float fPercentage = ((float)m_iFolderCnt / (float)m_iTotalFolderCount) * 100;
                     int iProgresVal = (int)fPercentage;
-                    aj(iProgresVal);
+                    MergeProgress_C(iProgresVal);
                     
                 }// End traverse folder
             }

@@ -9,8 +9,6 @@ namespace PSTMerge
 
     using log4net;
     using Redemption;
-    using PrinoVex.FSMapiProvider;
-    using PrinoVex.OutlookDataFile;
 
     #endregion
 
@@ -93,13 +91,13 @@ namespace PSTMerge
         /// Stays null until a comparison table is built; callers must not assume it exists.
         /// </summary>
         public System.Data.DataTable m_objCompareTable = null;
-        public ArrayList subFolderList;
-        public ArrayList folderList;
-        public ArrayList uniqueItemList;
+        public ArrayList subFolderList = new ArrayList();
+        public ArrayList folderList = new ArrayList();
+        public ArrayList uniqueItemList = new ArrayList();
         #endregion
 
         #region Private Variables
-        private System.Data.DataTable m_DupItemsDataTable;
+        private System.Data.DataTable m_DupItemsDataTable = new System.Data.DataTable();
         /// <summary>
         /// Default folder name used while no other folder name has been determined.
         /// </summary>
@@ -134,22 +132,22 @@ namespace PSTMerge
         #region Event Handlers
 
         //for sending Status msgs, mail info,
-        public delegate void PreviewMailItems(BrowseMailItems object1);
+        public delegate void PreviewMailItems(string p_strFrom, string p_strSubjName, string p_strRecievedTime, string p_strSize, int p_iMailCounter);
         public event PreviewMailItems mailItemEvent;
 
-        public delegate void PreviewContactItems(BrowseContactItems object1);
+        public delegate void PreviewContactItems(string p_strFirstName, string p_strMiddleName, string p_strLastName, string p_strEmailId, int p_iContactCnt);
         public event PreviewContactItems contactItemEvent;
 
-        public delegate void PreviewCalenderItems(BrowseCalenderItems object1);
+        public delegate void PreviewCalenderItems(string p_strDate, string p_strSubjName, string p_strLocation, int p_iCalenderCount);
         public event PreviewCalenderItems calenderItemEvent;
 
-        public delegate void PreviewJournalItems(BrowseJournalItems object1);
+        public delegate void PreviewJournalItems(string p_strSubject, string p_strEntryType, string p_strStartTime, string p_strDuration, int p_iJournalCnt);
         public event PreviewJournalItems jounalItemEvent;
 
-        public delegate void PreviewNoteItems(BrowseNoteItems object1);
+        public delegate void PreviewNoteItems(string p_strSubject, string p_strCreationTime, int p_iNoteCnt);
         public event PreviewNoteItems noteItemEvent;
 
-        public delegate void PreviewTaskItems(BrowseTaskItems object1);
+        public delegate void PreviewTaskItems(string p_strSubject, string p_strStatus, string p_strDueDate, string p_strPercent, string p_strCategories, int p_iTaskCnt);
         public event PreviewTaskItems taskItemEvent;
 
         // for Columns header
@@ -171,19 +169,19 @@ namespace PSTMerge
         public delegate void AddTaskColumns();
         public event AddTaskColumns addTaskColEvent;
 
-        public delegate void LabelUpdate(string strText);
+        public delegate void LabelUpdate(int p_strPstCnt, string p_strPstPath, string p_strFoldName);
         public event LabelUpdate labelEvent;
 
-        public delegate void ProgressUpdate(string message);
+        public delegate void ProgressUpdate(int p_iPercentVal);
         public event ProgressUpdate progressEvent;
 
-        public delegate void AddNodes();
+        public delegate void AddNodes(string p_FolderName, bool b_Rootflag, ArrayList arr_subFolderList, long l_TotalItems, string parentText);
         public event AddNodes addingNodesEvent;
 
-        public delegate void UpdateItemCount(string strText);
+        public delegate void UpdateItemCount(long itemCnt, string folderName);
         public event UpdateItemCount itemCountEvent;
 
-        public delegate void MergedFolderCntUpdate();
+        public delegate void MergedFolderCntUpdate(int p_iMergedFoldCnt);
         public event MergedFolderCntUpdate mergedFoldCntEvent;
 
         /// <summary>
@@ -201,6 +199,12 @@ namespace PSTMerge
         /// </summary>
         public delegate void UpdateDGVCount(int p_iSourceStoreFoldCnt, int p_iSourceStoreInItemCnt);
         public event UpdateDGVCount RedLib_dgvCnt;
+
+        /// <summary>
+        /// Status text for the grid row of the current source; raised through UpdtPstStts.
+        /// </summary>
+        public delegate void UpdateDGVStatus(string p_strStatus);
+        private UpdateDGVStatus aq;
         #endregion
     }
 }

@@ -6,7 +6,7 @@ namespace PstFolders
 	/// Command object holding one folder path; running Execute adds that path to the set of folders
 	/// being combined.
 	/// </summary>
-	internal class AddPstFolderAction : xwlGG7gPtthhSnlq8A.ReceiverAction
+	internal class AddPstFolderAction : PSTMerge.Command
 	{
 		// Call Parameterised constructor of parent class to 
 		// initialize values.
@@ -21,9 +21,9 @@ namespace PstFolders
 		}
 
 
-		public override void Execute()
+		public override void execute()
 		{
-			PstFolderManager.addPstFolder(folderPath);
+			m_objReciever.addPstFolder(folderPath);
 		}
 	}
 }
