@@ -671,8 +671,8 @@ namespace PSTMerge
         public System.Windows.Forms.Button btnComparePst;
         public System.Windows.Forms.Button btn_closeMerge;
         public System.Windows.Forms.Button btnCancel;
-        private System.Windows.Forms.OpenFileDialog openPstFile;
-        private System.Windows.Forms.FolderBrowserDialog openPstFolder;
+        internal System.Windows.Forms.OpenFileDialog openPstFile;
+        internal System.Windows.Forms.FolderBrowserDialog openPstFolder;
         public System.Windows.Forms.FolderBrowserDialog openFolderBrowser;
     }
 }
