@@ -1065,7 +1065,7 @@ namespace PSTMerge
                         case "IPM.StickyNote":
                             objDestRDOFolder = rdoDefaultFolders.olFolderNotes;
                             break;
-                        case "IPM.Journal":
+                        case "IPM.Activity":
                             objDestRDOFolder = rdoDefaultFolders.olFolderJournal;
                             break;
                         default:

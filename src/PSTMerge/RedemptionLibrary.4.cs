@@ -342,8 +342,8 @@ namespace PSTMerge
                 m_objDestRDOSession = new RDOSession();
                 m_objDestinationStore = m_objDestRDOSession.LogonPstStore(p_strDestPstPath, 2, NewPST);
                 rootNodeText = NewPST;
-                // The root flag is true only for the duration of the ak call and is false again
-                // afterwards.
+                // The root flag is true only for the duration of the addingNodesEvent call and is
+                // false again afterwards.
                 m_bRootflag = true;
                 subFolderList.Clear();
                 folderList.Clear();

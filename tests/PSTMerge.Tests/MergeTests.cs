@@ -38,6 +38,20 @@ namespace PSTMerge.Tests
         }
 
         [Fact]
+        public void Join_KeepsTheItemTypeOfAJournalFolder()
+        {
+            string l_strAlpha = Write(m_strSources, "alpha", Folder("Journal", 4, "<item class='IPM.Activity' Subject='Call' Type='Phone call' />"));
+            Ui.Run(l_objForm =>
+            {
+                l_objForm.rbtnJoin.Checked = true;
+                Ui.Merge(l_objForm, m_strOutput, l_strAlpha);
+            });
+
+            Assert.Equal("4", (string)At(merged, "alpha", "Journal").Attribute("type"));
+            Assert.Equal(new[] { "Call" }, Subjects(At(merged, "alpha", "Journal")));
+        }
+
+        [Fact]
         public void Merge_CombinesSameNamedFoldersOfAllSources()
         {
             string l_strAlpha = Write(m_strSources, "alpha", Folder("Inbox", 0, Mail("A1"), Mail("A2"), Folder("Sub", 0, Mail("A3")))
