@@ -707,6 +707,7 @@ namespace PSTMerge
                 if (m_objPstMergeFrm.rbtnJoin.Checked)
                 {
                     l_bMergeStatus = false;
+                    m_blComplete = true;
                 }
                 if (m_objPstMergeFrm.rbtnMerge.Checked)
                 {
@@ -783,6 +784,7 @@ namespace PSTMerge
                 m_objPstMergeFrm.Invoke(new VisibleStatusBar(visibleStatusBar));
 
                 m_objPstMergeFrm.dgv_PstMerge.Rows.Clear();
+                m_ipstcount = 0;
                 // Cleared once before the loop and not per file, so what RedemptionLibrary keeps
                 // in m_DupItems carries over from one source file to the next within a run.
                 m_objRedemptionLib.m_DupItems = null;

@@ -913,11 +913,10 @@ namespace PSTMerge
                 {
                     if (p_bIsJoin)
                     {
-                        // In join mode each file's root is expected under a row whose path starts
-                        // with the three backslashes shown, so it only matches if the merged file
-                        // has such a path.
+                        // In join mode each file's root items sit in the merged file's top folder
+                        // that joinPST named after the file. Example: "a.pst" is the row "\\\a".
                         DataRow foundRow = m_objCompareTable.Rows.
-                            Find(@"\\\Personal Folder (" + Convert.ToString(p_iPstCnt) + @")");
+                            Find(@"\\\" + System.IO.Path.GetFileNameWithoutExtension(p_strSourcePstPath));
 
                         if (foundRow != null)
                         {
@@ -1056,8 +1055,9 @@ namespace PSTMerge
                         string strFolderPath = objSubFolder.FolderPath;
                         // In join mode the source store name is replaced by the per-file join
                         // folder name, so the path matches where that file's folders sit in the
-                        // merged file. Example: column 4 maps to "\Personal Folder (2)".
-                        strFolderPath = strFolderPath.Replace(m_objSourceStore.Name, @"\Personal Folder (" + Convert.ToString(p_iColumnIndex - 2) + ")");
+                        // merged file: the column's name, the file name joinPST gave that folder.
+                        // Example: in column "a" "\\Store\Inbox" becomes "\\\a\Inbox".
+                        strFolderPath = strFolderPath.Replace(m_objSourceStore.Name, @"\" + m_objCompareTable.Columns[p_iColumnIndex].ColumnName);
 
                         DataRow foundRow = m_objCompareTable.Rows.Find(strFolderPath);
 

@@ -28,6 +28,7 @@ namespace PSTMerge.Tests
             {
                 l_objForm.rbtnJoin.Checked = true;
                 Assert.Equal(new[] { "The PST files have been merged successfully." }, Ui.Merge(l_objForm, m_strOutput, l_strAlpha, l_strBeta));
+                Assert.Equal(new[] { "Completed", "Completed" }, l_objForm.dgv_PstMerge.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[4].Value));
             });
 
             Assert.Equal(new[] { "Root note" }, Subjects(At(merged, "alpha")));
@@ -102,6 +103,14 @@ namespace PSTMerge.Tests
                 Assert.True(l_objForm.tvwMergePst.Enabled);
                 Assert.True(l_objForm.gbxMergedPstInfo.Visible);
                 Assert.Equal(merged, l_objForm.rchtxtbxLocMergePst.Text.Replace('\\', '/'));
+
+                // A second run in the same window numbers its rows from 1 again.
+                l_objForm.btn_closeMerge.PerformClick();
+                using (new Dialogs(Dialogs.Press("OK")))
+                {
+                    l_objForm.btnMerge.PerformClick();
+                }
+                Assert.Equal(new[] { "1", "2" }, l_objRows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()));
             });
         }
 

@@ -49,7 +49,7 @@ namespace PSTMerge.Tests
         [Fact]
         public void Compare_AfterClosingTheResults_SetsMergedCountsBesideTheSources()
         {
-            string l_strAlpha = Write(m_strSources, "alpha", Folder("Inbox", 0, Mail("A1"), Mail("A2")));
+            string l_strAlpha = Write(m_strSources, "alpha", Mail("R1") + Folder("Inbox", 0, Mail("A1"), Mail("A2")));
             string l_strBeta = Write(m_strSources, "beta", Folder("Inbox", 0, Mail("B1")) + Folder("Notes", 5));
             Ui.Run(l_objForm =>
             {
@@ -64,21 +64,40 @@ namespace PSTMerge.Tests
                 Assert.True(l_objForm.btnMerge.Enabled);
                 Assert.Equal(2, l_objForm.lvwSelectPst.Items.Count);
 
-                DataTable l_objTable = null;
-                using (new Dialogs(l_objCompare =>
-                {
-                    l_objTable = (DataTable)((ComparePst)l_objCompare).dgViewForComparePst.DataSource;
-                    Dialogs.Press(l_objCompare, "btnClose");
-                }))
-                {
-                    l_objForm.btnComparePst.PerformClick();
-                }
-
+                DataTable l_objTable = compare(l_objForm);
                 Assert.Equal(new[] { "FolderName", "FolderPath", "Merged PST", "alpha", "beta" }, l_objTable.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
                 Assert.Equal(new[] { "RootFolder", "Inbox", "Notes" }, l_objTable.Rows.Cast<DataRow>().Select(r => r[0]));
                 Assert.Equal(new object[] { 3, 2, 1 }, l_objTable.Rows[1].ItemArray.Skip(2));
                 Assert.Equal(new object[] { 0, DBNull.Value, 0 }, l_objTable.Rows[2].ItemArray.Skip(2));
+
+                // After a Join each source's counts stand in the rows of the folder named after it.
+                l_objForm.rbtnJoin.Checked = true;
+                Ui.Browse(l_objForm, NewFolder());
+                using (new Dialogs(Dialogs.Press("OK")))
+                {
+                    l_objForm.btnMerge.PerformClick();
+                }
+                l_objForm.btn_closeMerge.PerformClick();
+                l_objTable = compare(l_objForm);
+                Assert.Equal(new object[] { 1, 1, DBNull.Value }, l_objTable.Rows.Find(@"\\\alpha").ItemArray.Skip(2));
+                Assert.Equal(new object[] { 2, 2, DBNull.Value }, l_objTable.Rows.Find(@"\\\alpha\Inbox").ItemArray.Skip(2));
+                Assert.Equal(new object[] { 0, DBNull.Value, 0 }, l_objTable.Rows.Find(@"\\\beta").ItemArray.Skip(2));
+                Assert.Equal(new object[] { 1, DBNull.Value, 1 }, l_objTable.Rows.Find(@"\\\beta\Inbox").ItemArray.Skip(2));
             });
+        }
+
+        private static DataTable compare(PstMergeFrm p_objForm)
+        {
+            DataTable l_objTable = null;
+            using (new Dialogs(l_objCompare =>
+            {
+                l_objTable = (DataTable)((ComparePst)l_objCompare).dgViewForComparePst.DataSource;
+                Dialogs.Press(l_objCompare, "btnClose");
+            }))
+            {
+                p_objForm.btnComparePst.PerformClick();
+            }
+            return l_objTable;
         }
 
         [Fact]
