@@ -106,10 +106,7 @@ namespace PSTMerge.Tests
 
                 // A second run in the same window numbers its rows from 1 again.
                 l_objForm.btn_closeMerge.PerformClick();
-                using (new Dialogs(Dialogs.Press("OK")))
-                {
-                    l_objForm.btnMerge.PerformClick();
-                }
+                Ui.MergeListed(l_objForm);
                 Assert.Equal(new[] { "1", "2" }, l_objRows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()));
             });
         }

@@ -73,10 +73,7 @@ namespace PSTMerge.Tests
                 // After a Join each source's counts stand in the rows of the folder named after it.
                 l_objForm.rbtnJoin.Checked = true;
                 Ui.Browse(l_objForm, NewFolder());
-                using (new Dialogs(Dialogs.Press("OK")))
-                {
-                    l_objForm.btnMerge.PerformClick();
-                }
+                Ui.MergeListed(l_objForm);
                 l_objForm.btn_closeMerge.PerformClick();
                 l_objTable = compare(l_objForm);
                 Assert.Equal(new object[] { 1, 1, DBNull.Value }, l_objTable.Rows.Find(@"\\\alpha").ItemArray.Skip(2));

@@ -87,6 +87,12 @@ namespace PSTMerge.Tests
         {
             Add(p_objForm, p_arrFiles);
             Browse(p_objForm, p_strSaveFolder);
+            return MergeListed(p_objForm);
+        }
+
+        /// <summary>Runs the merge of the files already listed; returns what the dialogs said.</summary>
+        public static List<string> MergeListed(PstMergeFrm p_objForm)
+        {
             using (Dialogs l_objDialogs = new Dialogs(Dialogs.Press("OK")))
             {
                 p_objForm.btnMerge.PerformClick();
