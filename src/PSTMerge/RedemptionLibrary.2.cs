@@ -758,10 +758,10 @@ namespace PSTMerge
                 catch
                 {
                     // If opening the file directly fails, the session logs on to the default
-                    // profile and adds the file as a store there. The fallback always passes
-                    // format 2 and an empty display name, whatever p_bIsUnicode says.
+                    // profile and adds the file as a store there, in the same format and with an
+                    // empty display name.
                     m_objDestRDOSession.Logon();
-                    m_objDestinationStore = m_objDestRDOSession.Stores.AddPSTStore(p_strPSTPath, 2, "");
+                    m_objDestinationStore = m_objDestRDOSession.Stores.AddPSTStore(p_strPSTPath, l_FileFormat, "");
                 }
            }
             catch (System.Exception ex)

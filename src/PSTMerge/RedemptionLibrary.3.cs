@@ -207,6 +207,9 @@ namespace PSTMerge
             {
                 m_objLog4Net.Error(" RedemptionLibrary class -> mergePST() : " + ex.Message);
                 m_objLog4Net.Error("StackTrace:" + ex.StackTrace);
+                // A source that could not be merged is logged off too, and the receiver is told.
+                sourceLogoff();
+                throw;
             }
 
         }
@@ -255,7 +258,7 @@ namespace PSTMerge
                 m_bMergeContact = p_mergcontacts;
                 m_bExcludeDeletedItems = p_bExcludeDeletedItems;
         
-                string strMSGFolderPath = Application.StartupPath + "\\MSG";
+                string strMSGFolderPath = Path.GetTempPath() + "MSG";
 
 
                 // CreateDirectory does nothing if the folder already exists.
@@ -373,8 +376,8 @@ namespace PSTMerge
                     }
                     else
                     {
-                        m_DupItems.Add(l_strKey, null);
                         copyMail(p_objMail, (RDOFolder2)p_objDestFolder);
+                        m_DupItems.Add(l_strKey, null);
                         f_iItm++;
                     }
                 }
@@ -446,8 +449,8 @@ namespace PSTMerge
                 try
                 {
                     // A name collision gets the source count added in brackets, for example
-                    // "archive" becomes "archive(2)". If the second Add fails, the outer catch
-                    // ends the join for this source.
+                    // "archive" becomes "archive(2)". If the second Add or the first one fails for
+                    // another reason, the outer catch ends the join for this source.
                     m_objDestFolder = m_objDestinationStore.IPMRootFolder.Folders.Add(m_FileNameWithoutExt, null);
                 }
                 catch (Exception ex)
@@ -457,6 +460,8 @@ namespace PSTMerge
                         m_FileNameWithoutExt = m_FileNameWithoutExt + "(" + iPstCnt + ")";
                         m_objDestFolder = m_objDestinationStore.IPMRootFolder.Folders.Add(m_FileNameWithoutExt, null);
                     }
+                    else
+                        throw;
                 }
 
                 m_strSavePath = null;
@@ -534,7 +539,7 @@ namespace PSTMerge
                                 && objMail.MessageClass != "IPM.Contact")
                             {
                                 RDOMail objSaveMail = null;
-                                m_strSavePath = Application.StartupPath + "\\import.msg";
+                                m_strSavePath = Path.GetTempPath() + "import.msg";
 
                                 objMail.SaveAs(m_strSavePath, 9);
 
@@ -558,7 +563,7 @@ namespace PSTMerge
                             // subfolder loop below it. YES continues with the next item.
                             if (ex.Message.Contains("STG_E_MEDIUMFULL") || ex.Message.Contains("MAPI_E_NOT_ENOUGH_DISK"))
                             {
-                                if (SysFramework.Tools.SysUtil.ShowAlert("PrinoVex PST Merge", "Please free up drive space and click YES to continue or NO to cancel.", SysFramework.Tools.Choice.OKCancel, SysFramework.Tools.IconType.ERROR) == DialogResult.No)
+                                if (SysFramework.Tools.SysUtil.ShowAlert("PrinoVex PST Merge", "Please free up drive space and click YES to continue or NO to cancel.", SysFramework.Tools.Choice.YES_NO, SysFramework.Tools.IconType.ERROR) == DialogResult.No)
                                 {
                                     m_IsDriveFull = true;
                                 }
@@ -659,8 +664,8 @@ namespace PSTMerge
                 ParentPath = ParentPath.Replace("%2F", "/");
                 ParentPath = ParentPath.Replace("%25", "%");
                 p_fldrName = p_fldrName.Replace("%2F", "/");
-                p_fldrName = p_fldrName.Replace("%25", "%");
                 p_fldrName = p_fldrName.Replace("%5C", @"\");
+                p_fldrName = p_fldrName.Replace("%25", "%");
 
                 if (!String.IsNullOrEmpty(m_strOldPSTName))
                 {
@@ -732,7 +737,7 @@ namespace PSTMerge
                             // One fixed temporary file is written over for each item. Items are
                             // therefore handled one at a time, and the save, import and save steps
                             // must stay in this order.
-                            m_strSavePath = Application.StartupPath + "\\import.msg";
+                            m_strSavePath = Path.GetTempPath() + "import.msg";
 
                             objMail.SaveAs(m_strSavePath, 9);
 
@@ -760,7 +765,7 @@ namespace PSTMerge
                         // failed item is not retried.
                         if (ex.Message.Contains("STG_E_MEDIUMFULL") || ex.Message.Contains("MAPI_E_NOT_ENOUGH_DISK"))
                         {
-                            if (SysFramework.Tools.SysUtil.ShowAlert("PrinoVex PST Merge", "Please free up drive space and click YES to continue or NO to cancel.", SysFramework.Tools.Choice.OKCancel, SysFramework.Tools.IconType.ERROR) == DialogResult.No)
+                            if (SysFramework.Tools.SysUtil.ShowAlert("PrinoVex PST Merge", "Please free up drive space and click YES to continue or NO to cancel.", SysFramework.Tools.Choice.YES_NO, SysFramework.Tools.IconType.ERROR) == DialogResult.No)
                             {
                                 m_IsDriveFull = true;
                             }
@@ -877,11 +882,9 @@ namespace PSTMerge
                         // already stands for. Only deeper segments are looked up or created.
                         if (i >= 2)
                         {
-                            pathToMatch += arrOfFolders[i];
-
                             //This method will return folder w.r.t to given path, not parent.
-                            objDestRDOFolder = getFromInnerFolders(pathToMatch, objDestRDOFolder, arrOfFolders[i]);
-                            pathToMatch += @"\";
+                            objDestRDOFolder = getFromInnerFolders(pathToMatch.TrimEnd('\\'), objDestRDOFolder, arrOfFolders[i]);
+                            pathToMatch += arrOfFolders[i] + @"\";
                             continue;
                         }
 
@@ -1131,7 +1134,8 @@ namespace PSTMerge
             }
             catch (Exception ex)
             {
-
+                m_objLog4Net.Error(" RedemptionClass - getFromInnerFolders() : " + ex.Message);
+                tmpRDOFolder = null;
             }
             return tmpRDOFolder;
         }

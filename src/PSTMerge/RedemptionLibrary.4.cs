@@ -133,10 +133,10 @@ namespace PSTMerge
                  && (rdoMail.MessageClass != "IPM.StickyNote") && (rdoMail.MessageClass != "IPM.Activity")
                  && (rdoMail.MessageClass != "IPM.DistList") && (rdoMail.MessageClass != "IPM.Contact")))
                 {
-                    // One fixed file name next to the executable is reused for every item, so each
+                    // One fixed file name in the temporary folder is reused for every item, so each
                     // SaveAs overwrites the previous export. Copies must therefore run one at a
                     // time.
-                    tempMSGPath = Application.StartupPath + @"\import.msg";
+                    tempMSGPath = Path.GetTempPath() + "import.msg";
                     rdoMail.SaveAs(tempMSGPath, rdoSaveAsType.olMSGUnicode);
                     // The new item is created with the destination folder's default type before
                     // Import fills in its content from the MSG.
@@ -155,7 +155,7 @@ namespace PSTMerge
                 m_objLog4Net.Error(" RedemptionClass - copyMail() : " + ex.Message);
                 // Disk-full is recognised only by these text fragments in the message. Answering
                 // NO sets the flag that makes all later copies skip. Answering YES clears it, but
-                // the item that failed is not retried here.
+                // the item that failed is not retried here. Either way the caller is told.
                 if (ex.Message.Contains("STG_E_MEDIUMFULL") || ex.Message.Contains("MAPI_E_NOT_ENOUGH_DISK"))
                 {
                     if (SysUtil.ShowAlert("PrinoVex PST Merge", "Please free up drive space and click YES to continue or NO to cancel.", Choice.YES_NO, IconType.ERROR) == System.Windows.Forms.DialogResult.No)
@@ -165,6 +165,7 @@ namespace PSTMerge
                     else
                         m_IsDriveFull = false;
                 }
+                throw;
             }
         }
 
@@ -273,22 +274,24 @@ namespace PSTMerge
                         FrmPassWord objFrmPassWord = new FrmPassWord();
                         objFrmPassWord.lblNameOfPst.Text = p_strPstPath;
                         objFrmPassWord.ShowDialog();
+                        string l_strPassword = objFrmPassWord.txtPwd.Text;
+                        objFrmPassWord.Dispose();
                         // A fresh session is made if the first logon left this one unusable.
                         if (!objVerifySession.LoggedOn)
                             objVerifySession = new RDOSession();
                         // If the password is empty or wrong, this logon throws, and the file is
                         // then reported as corrupt.
-                        m_objVerifyStore = objVerifySession.LogonPstStore(p_strPstPath, 2, Password: objFrmPassWord.txtPwd.Text);
+                        m_objVerifyStore = objVerifySession.LogonPstStore(p_strPstPath, 2, Password: l_strPassword);
                         p_bIsCorrupt = false;
                         // The accepted password is remembered per file path. When the file is
                         // checked again, the entry is overwritten rather than added twice.
                         if (!lstOfPwdPSTFiles.Contains(p_strPstPath))
                         {
-                            lstOfPwdPSTFiles.Add(p_strPstPath, objFrmPassWord.txtPwd.Text);
+                            lstOfPwdPSTFiles.Add(p_strPstPath, l_strPassword);
                         }
                         else
                         {
-                            lstOfPwdPSTFiles[p_strPstPath] = objFrmPassWord.txtPwd.Text;
+                            lstOfPwdPSTFiles[p_strPstPath] = l_strPassword;
                         }
                     }
                     catch (Exception ex1)
@@ -336,9 +339,7 @@ namespace PSTMerge
                     NewPST = "PrinoVex_Merged";
                 }
                 m_strPstName = NewPST;
-                // The result of Trim is discarded, so the path is used exactly as it was passed
-                // in.
-                p_strDestPstPath.Trim();//Remove extra spaces from the PST path
+                p_strDestPstPath = p_strDestPstPath.Trim();//Remove extra spaces from the PST path
                 m_objDestRDOSession = new RDOSession();
                 m_objDestinationStore = m_objDestRDOSession.LogonPstStore(p_strDestPstPath, 2, NewPST);
                 rootNodeText = NewPST;
@@ -394,6 +395,8 @@ namespace PSTMerge
             {
                 m_objLog4Net.Error(" RedemptionClass - DestinationLogOff() : " + ex.Message);
                 m_objLog4Net.Error("Stacktrace : " + ex.StackTrace);
+                // A failed save still logs the session off, so the file is not left open.
+                if (m_objDestRDOSession.LoggedOn) m_objDestRDOSession.Logoff();
             }
         }
 
@@ -595,11 +598,11 @@ namespace PSTMerge
                     // suffix. Any type not listed is treated as mail.
                     if (newFolder == null)
                     {
-                        // The order differs from the path decoding above: "%25" is decoded before
-                        // "%5C" here, so an escaped "%255C" turns into a backslash.
+                        // "%25" is decoded last, so an escaped "%255C" stays "%5C" and does not
+                        // turn into a backslash.
                         string tfolderName = folderlist[i].Replace("%2F", "/");
-                        tfolderName = tfolderName.Replace("%25", "%");
                         tfolderName = tfolderName.Replace("%5C", "\\");
+                        tfolderName = tfolderName.Replace("%25", "%");
                         Application.DoEvents();
                         switch (defaultSourceItemType)
                         {
@@ -829,7 +832,7 @@ namespace PSTMerge
                 splitter = replaceFolderPath.Split('\\');
                 for (int i = 0; i <= splitter.Length - 1; i++)
                 {
-                    if (p_indexname == splitter[i])
+                    if (p_indexname == splitter[i] && i == splitter.Length - 3)
                     {
                         mailStr = mailStr + f_tempfldrname + '\\';
                     }
@@ -860,8 +863,8 @@ namespace PSTMerge
             try
             {
                 tempFolderName = folderArray[index].Replace("%2F", "/");
-                tempFolderName = tempFolderName.Replace("%25", "%");
                 tempFolderName = tempFolderName.Replace("%5C", "\\");
+                tempFolderName = tempFolderName.Replace("%25", "%");
                 switch (defaultSourceItemType)
                 {
                     // Case 0 and the default case both create a mail folder.

@@ -654,11 +654,13 @@ namespace PSTMerge
                             if (var.Items.Count > 0)
                             {
                                 int iRowCnt = 0;
-                                // The foreach casts every item to the folder's item type, so an
-                                // item of another type throws and the catch ends the preview of
-                                // this folder.
-                                foreach (RDOContactItem objContact in var.Items)
+                                // Items of another type, such as distribution lists, are passed
+                                // over.
+                                foreach (var objNode in var.Items)
                                 {
+                                    RDOContactItem objContact = objNode as RDOContactItem;
+                                    if (objContact == null)
+                                        continue;
                                     strFirstName = objContact.FirstName;
                                     strMiddleName = objContact.MiddleName;
                                     strLastName = objContact.LastName;
@@ -1184,6 +1186,8 @@ namespace PSTMerge
             {
                 m_objLog4Net.Error(" RedemptionClass -> mergecontacts() : " + p_objException.Message);
                 m_objLog4Net.Error(" StackTrace" + p_objException.StackTrace);
+                sourceLogoff();
+                throw;
             }
         }
 

@@ -24,7 +24,7 @@ namespace PSTMerge.Tests
         [Fact]
         public void Preview_ListsTheItemsOfTheChosenFolder()
         {
-            string l_strAlpha = Write(m_strSources, "alpha", Folder("Inbox", 0, Mail("A1"), Mail("A2")) + Folder("Contacts", 2, Contact("Ann")));
+            string l_strAlpha = Write(m_strSources, "alpha", Folder("Inbox", 0, Mail("A1"), Mail("A2")) + Folder("Contacts", 2, Contact("Ann"), "<item class='IPM.DistList' Subject='Team' />", Contact("Bob")));
             Ui.Run(l_objForm =>
             {
                 Ui.Merge(l_objForm, m_strOutput, l_strAlpha);
@@ -38,10 +38,11 @@ namespace PSTMerge.Tests
                 l_objPreview.Close();
                 Assert.True(l_objForm.Enabled);
 
-                l_objForm.m_objReciever.previewFolder(node(l_objForm, "Contacts [1]"));
+                // A distribution list among the contacts is passed over, and the contacts after it are listed.
+                l_objForm.m_objReciever.previewFolder(node(l_objForm, "Contacts [3]"));
                 l_objPreview = Application.OpenForms.OfType<PreviewForm>().Single();
                 Assert.Equal("First Name", l_objPreview.dgViewItems.Columns[0].HeaderText);
-                Assert.Equal("Ann", l_objPreview.dgViewItems.Rows[0].Cells[0].Value);
+                Assert.Equal(new[] { "Ann", "Bob" }, l_objPreview.dgViewItems.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
                 l_objPreview.Close();
             });
         }
