@@ -538,6 +538,7 @@ namespace PSTMerge
                     {
                         if (l_bIsFileAlreadyAdded)
                             l_bIsFiledAlreadExists = true;
+                        l_strFileName = l_strFileName + "\n" + l_objPst.FullName;
                         if (!l_bIsFiledAlreadExists)
                         {
                             Application.DoEvents();
@@ -559,9 +560,9 @@ namespace PSTMerge
 
                     }
                 }
-                if (l_bIsFileAlreadyAdded)
+                if (l_strFileName != "")
                 {
-					SysFramework.Tools.SysUtil.ShowAlert("PrinoVex PST Merge", "The following list of files are already added in the list.", SysFramework.Tools.Choice.OK, SysFramework.Tools.IconType.Information);
+					SysFramework.Tools.SysUtil.ShowAlert("PrinoVex PST Merge", "The following list of files are already added in the list." + l_strFileName, SysFramework.Tools.Choice.OK, SysFramework.Tools.IconType.Information);
                 }
             }
             catch (Exception ex)
@@ -763,7 +764,7 @@ namespace PSTMerge
                 // g_strPathToSave. For example, D:\Out with the name Merged gives
                 // D:\Out\Merged.pst.
                 m_strDestPstPath = PstMergeFrm.strfoldrPath + @"\" + m_strDestPstName + ".pst";
-                m_strDestPstPath.Trim();
+                m_strDestPstPath = m_strDestPstPath.Trim();
                 Application.DoEvents();
 
                 // If the destination cannot be created, the run ends here, before any control is
@@ -792,9 +793,10 @@ namespace PSTMerge
 
                 int l_count = 0;
 				int k = 0;
+                bool l_bIsFailed = false;
                 // Files are merged in list view order into the single destination created above.
-                // Each file has its own try, so a failure is logged and the loop goes on with the
-                // next file.
+                // Each file has its own try, so a failure is logged, the file's row is marked
+                // Failed and the loop goes on with the next file.
                 foreach (object l_objFistPst in listOfPstToMerge)
                 {
                     try
@@ -901,6 +903,8 @@ namespace PSTMerge
                         m_objLog4Net.Info("ERROR IN PST " + l_objFistPst.ToString());
                         m_objLog4Net.Error("Receiver class -> mergepst()" + ex.Message);
                         m_objLog4Net.Error("Stacktrace" + ex.StackTrace);
+                        l_bIsFailed = true;
+                        updateStatus("Failed");
 
                     }
                 }
@@ -914,9 +918,8 @@ namespace PSTMerge
                     if (PstMergeFrm.strmwrFile != null) PstMergeFrm.strmwrFile.Close();
                 }
                 Application.DoEvents();
-                // Reached whenever the loop ends, including when some files were only logged in
-                // the per-file catch.
-                m_objPstMergeFrm.Invoke(new DisplayMessageBox(displayMessage), "Successfull");
+                // Success is told only when no file failed in the per-file catch.
+                m_objPstMergeFrm.Invoke(new DisplayMessageBox(displayMessage), l_bIsFailed ? "Failed" : "Successfull");
                 m_objPstMergeFrm.Invoke(new Reset(resetStatusBar));
                 m_objPstMergeFrm.Invoke(new Reset(resetProgressLabels));
                 m_objPstMergeFrm.Invoke(new EnableDisableTreeView(enableMergeTreeView));
@@ -988,6 +991,10 @@ namespace PSTMerge
             if (p_strMsgType == "Successfull")
             {
 				SysFramework.Tools.SysUtil.ShowAlert("PrinoVex PST Merge", "The PST files have been merged successfully.", SysFramework.Tools.Choice.OK, SysFramework.Tools.IconType.Information);
+            }
+            else if (p_strMsgType == "Failed")
+            {
+				SysFramework.Tools.SysUtil.ShowAlert("PrinoVex PST Merge", "Some of the PST files could not be merged.", SysFramework.Tools.Choice.OK, SysFramework.Tools.IconType.Error);
             }
         }
 
@@ -1348,9 +1355,8 @@ namespace PSTMerge
             try
             {
                 TreeNode l_treenode = new TreeNode();
-                // Only the direct children of m_mainRootNode are matched by Tag here. Deeper
-                // levels are searched only inside the last of those children. If there are no
-                // children, the search starts from an empty node and nothing is added.
+                // The direct children of m_mainRootNode are matched by Tag here. Deeper levels
+                // are searched below all of them. If there are no children, nothing is added.
                 foreach (TreeNode objTrNode in m_mainRootNode.Nodes)
                 {
                     // Tag is compared as an exact, case-sensitive string. A node with a null Tag
@@ -1362,7 +1368,7 @@ namespace PSTMerge
                     }
                     l_treenode = objTrNode;
                 }
-                nodesearch(l_treenode, p_folderName, p_defaultitemtype, p_parentPath, p_childPath, p_itemCount);
+                nodesearch(m_mainRootNode, p_folderName, p_defaultitemtype, p_parentPath, p_childPath, p_itemCount);
             }
             catch (Exception ex)
             {
@@ -1551,8 +1557,8 @@ namespace PSTMerge
                         }
                         else if (p_folderName == "Sent Items")
                         {
-                            node.ImageIndex = 7;
-                            node.SelectedImageIndex = 7; 
+                            node.ImageIndex = 5;
+                            node.SelectedImageIndex = 5; 
                         }
                         else
                         {
@@ -1603,7 +1609,7 @@ namespace PSTMerge
                     {
                         Application.DoEvents();
                         // Depth-first. subfolder is written at every visited node as well as at
-                        // the match, and the return leaves only the current level.
+                        // the match, and a match found below ends the search on every level.
                         if (objTrNode.Text == p_parentText)
                         {
                             subfolder = objTrNode;
@@ -1611,6 +1617,8 @@ namespace PSTMerge
                         }
                         subfolder = objTrNode;
                         searchNode(subfolder, p_parentText);
+                        if (subfolder.Text == p_parentText)
+                            return;
                     }
                 }
             }
@@ -2113,7 +2121,7 @@ namespace PSTMerge
 
                 // Modal; this method returns after the comparison window closes.
                 l_Obj.ShowDialog();
-               
+                l_Obj.Dispose();
                 
             }
             catch (Exception ex)
@@ -2133,6 +2141,7 @@ namespace PSTMerge
                 // library's session.
                 m_strProfileName = l_Obj.m_strProfileName;
                 m_strProfilePwd = l_Obj.m_strProfilePwd;
+                l_Obj.Dispose();
                 m_objRedemptionLib.selectProfile(m_strProfileName, m_strProfilePwd);
              }
             catch (Exception ex)

@@ -108,6 +108,33 @@ namespace PSTMerge.Tests
                 l_objForm.btn_closeMerge.PerformClick();
                 Ui.MergeListed(l_objForm);
                 Assert.Equal(new[] { "1", "2" }, l_objRows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()));
+
+                // A listed source that can no longer be read fails its row, and the run says so.
+                l_objForm.btn_closeMerge.PerformClick();
+                File.WriteAllText(l_strBeta, "not a store");
+                Assert.Equal(new[] { "Some of the PST files could not be merged." }, Ui.MergeListed(l_objForm));
+                Assert.Equal(new[] { "Completed", "Failed" }, l_objRows.Cast<DataGridViewRow>().Select(r => r.Cells[4].Value));
+            });
+        }
+
+        [Fact]
+        public void MergedTree_PutsEachFolderUnderItsParent_BelowAnyTopFolder()
+        {
+            Ui.Run(l_objForm =>
+            {
+                Reciever l_objReciever = l_objForm.m_objReciever;
+                l_objReciever.addMainNode("Dest");
+                l_objReciever.addRootNodeToTreeView("One", 0, @"\\Dest\One", null, 0);
+                l_objReciever.addNodesToTreeView("Inbox", 0, @"\\Dest\One", @"\\Dest\One\Inbox", 0);
+                l_objReciever.addRootNodeToTreeView("Two", 0, @"\\Dest\Two", null, 0);
+                l_objReciever.addNodesToTreeView("Sub", 0, @"\\Dest\One\Inbox", @"\\Dest\One\Inbox\Sub", 2);
+                l_objReciever.createSplitPSTView("Deep [1]", false, new System.Collections.ArrayList(), 1, "Sub\t[2]");
+
+                TreeNode l_objInbox = l_objForm.tvwMergePst.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Single();
+                TreeNode l_objSub = l_objInbox.Nodes.Cast<TreeNode>().Single();
+                Assert.Equal("Sub\t[2]", l_objSub.Text);
+                Assert.Equal(new[] { "Deep [1]" }, l_objSub.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Empty(l_objForm.tvwMergePst.Nodes[0].Nodes[1].Nodes);
             });
         }
 
