@@ -1354,7 +1354,6 @@ namespace PSTMerge
         {
             try
             {
-                TreeNode l_treenode = new TreeNode();
                 // The direct children of m_mainRootNode are matched by Tag here. Deeper levels
                 // are searched below all of them. If there are no children, nothing is added.
                 foreach (TreeNode objTrNode in m_mainRootNode.Nodes)
@@ -1366,7 +1365,6 @@ namespace PSTMerge
                         m_objPstMergeFrm.Invoke(new Mergenode(addtoTreeView), p_folderName, p_defaultitemtype, objTrNode, p_parentPath, p_childPath, p_itemCount);
                         return;
                     }
-                    l_treenode = objTrNode;
                 }
                 nodesearch(m_mainRootNode, p_folderName, p_defaultitemtype, p_parentPath, p_childPath, p_itemCount);
             }
