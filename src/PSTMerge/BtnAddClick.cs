@@ -11,7 +11,6 @@ namespace PSTMerge
         protected string m_strPstPath;
         public BtnAddClick(Reciever p_objReciver, string p_strPstPath) : base(p_objReciver)
         {
-            m_strPstPath = "";
             m_strPstPath = p_strPstPath;
         }
 

@@ -11,7 +11,6 @@ namespace PSTMerge
         /// </summary>
         public BtnAddFolderClick(Reciever p_objReciver, string p_strFolderPath): base(p_objReciver)
         {
-            m_strFolderPath = "";
             m_strFolderPath = p_strFolderPath;
         }
 

@@ -16,7 +16,6 @@ namespace PstFolders
 		public AddPstFolderAction(PSTMerge.Reciever receiver, string pstFolderPath)
 			: base(receiver)
 		{
-			folderPath = "";
 			folderPath = pstFolderPath;
 		}
 

@@ -12,13 +12,6 @@ namespace PstMerge.Jobs
 
         public FolderMergeJob(Reciever receiver, string sourcePath, string targetPath, string folderName, bool includeSubfolders, string outputName) : base(receiver)
         {
-            // These empty defaults are replaced at once below, so a null argument still leaves the
-            // field null.
-            this.sourcePath = "";
-            this.targetPath = "";
-            this.folderName = "";
-            this.outputName = "";
-
             this.sourcePath = sourcePath;
             this.targetPath = targetPath;
             this.folderName = folderName;
