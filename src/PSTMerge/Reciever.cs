@@ -10,6 +10,7 @@ using System.IO;
 using System.Collections;
 using System.DirectoryServices;
 using Microsoft.Win32;
+using PrinoVex.MergeLib;
 
 namespace PSTMerge
 {
@@ -31,15 +32,15 @@ namespace PSTMerge
         public delegate void UpdateDgvStatus(string status);
         public delegate void updateTreeView();
         public delegate bool IsFileAlreadyAdded(string p_FilePath);
-        public delegate void MergePSTTreeView(string p_strNodeText, TreeNode p_objRootNode, ArrayList subFolderList, long l_lngTotalItems);
-        public delegate void MergePSTAddRootNode(TreeNode p_objRootNode, string f_folderName, string p_parent, int p_folderItemCount);
+        public delegate void MergePSTTreeView(string p_strNodeText, TreeNode p_objRootNode, ArrayList subFolderList, long p_lngTotalItems);
+        public delegate void MergePSTAddRootNode(TreeNode p_objRootNode, string p_folderName, string p_folderPath, int p_folderItemCount);
 
         public delegate void Mergenode(string p_foldername, int p_foldertype, TreeNode p_TreeNode, string p_parentPath, string p_childPath, int p_itemCount);
         public delegate void AddMainNode(string p_rootname);
         public delegate void UpdateDgv(string p_pstname, int p_pstcount);
         public delegate void UpdateProgressbar(int p_update, int p_index);
         public delegate void UpdateProgressBar(int p_iPercentVal);
-        public delegate void UpdateLabels(int p_strPstCnt, string p_strPstName, string p_strFoldName);
+        public delegate void UpdateLabels(int p_iPstCnt, string p_strPstName, string p_strFoldName);
         public delegate void UpdateMergedFoldCntLabel(int p_iMergedFoldCnt);
         public delegate void EnableDisableMainForm();
         public delegate void UpdateMergedInfoGrpBx(string p_strPstName, string p_strPstLocation);
@@ -405,7 +406,7 @@ namespace PSTMerge
                 {
                     if (l_objITm.Text == p_FilePath)
                     {
-                        return l_bIsFileAlreadyAdded = true;
+                        return true;
                     }
                 }
             }
@@ -425,8 +426,7 @@ namespace PSTMerge
         {
             try
             {
-                string l_sFileName = p_FilePath;
-                ListViewItem lvItem = new ListViewItem(l_sFileName);
+                ListViewItem lvItem = new ListViewItem(p_FilePath);
                 m_objPstMergeFrm.lvwSelectPst.Items.Add(lvItem);
                 // btnBrowse is enabled once the list has an item. removePstFromList disables it
                 // again when the list becomes empty.
@@ -500,7 +500,6 @@ namespace PSTMerge
         {
             bool l_bIsFiledAlreadExists = false;
             bool l_bIsCorruptPst = false;
-            bool l_bIsPstVerified = false;
             string l_strFileName = "";
             bool l_bIsFileAlreadyAdded = false;
             try
@@ -686,9 +685,8 @@ namespace PSTMerge
             int l_iPstCount = 0;
             int l_iPercent = 0;
             int l_iCountAllPst = 0;
-            float l_iCalcPercent = 0;
+            float l_fCalcPercent = 0;
             m_strDestPstPath = "";
-            string l_strFldr = "";
             string l_strDispnm = "";
             bool l_bMergeStatus = false;
             bool l_bIsContactEmail = false;
@@ -792,7 +790,6 @@ namespace PSTMerge
                 Application.DoEvents();
 
                 int l_count = 0;
-				int k = 0;
                 bool l_bIsFailed = false;
                 // Files are merged in list view order into the single destination created above.
                 // Each file has its own try, so a failure is logged, the file's row is marked
@@ -809,7 +806,6 @@ namespace PSTMerge
                         {
                             m_chkbxRemDupli = true;
                         }
-                        k++;
                         Application.DoEvents();
                         m_iDup = 0;
                         m_iItm = 0;                        
@@ -869,23 +865,23 @@ namespace PSTMerge
                         m_objRedemptionLib.mergePst(l_strDispnm, l_iPstCount, l_bMergeStatus, l_bIsContactEmail, l_bRemDupli, l_bDelFlag);
                         // Float division avoids integer truncation. For the 3rd of 4 files, 3 / 4
                         // * 100 = 75, and the cast then drops any fraction.
-                        l_iCalcPercent = ((float)l_iPstCount / (float)l_iCountAllPst) * 100;
-                        l_iPercent = (int)l_iCalcPercent;
+                        l_fCalcPercent = ((float)l_iPstCount / (float)l_iCountAllPst) * 100;
+                        l_iPercent = (int)l_fCalcPercent;
                         Application.DoEvents();
                         if ((m_objPstMergeFrm.rbtnMerge.Checked) || (m_objPstMergeFrm.rbtnMergeContacts.Checked))
                         {
                             if ((m_objPstMergeFrm.chkBoxRemoveDuplicates.Checked) || (m_objPstMergeFrm.rbtnMerge.Checked))
                             {
                                 Application.DoEvents();
-                                l_iCalcPercent = ((float)l_iPstCount / (float)listOfPstToMerge.Count) * 100;
-                                l_iPercent = (int)l_iCalcPercent;
+                                l_fCalcPercent = ((float)l_iPstCount / (float)listOfPstToMerge.Count) * 100;
+                                l_iPercent = (int)l_fCalcPercent;
                                 m_objPstMergeFrm.Invoke(new UpdateProgressBar(updateTotalStatus), l_iPercent);
                             }
                             else
                             {
                                 Application.DoEvents();
-                                l_iCalcPercent = ((float)l_iPstCount / (float)listOfPstToMerge.Count) * 100;
-                                l_iPercent = (int)l_iCalcPercent;
+                                l_fCalcPercent = ((float)l_iPstCount / (float)listOfPstToMerge.Count) * 100;
+                                l_iPercent = (int)l_fCalcPercent;
                                 m_objPstMergeFrm.Invoke(new UpdateProgressBar(updateTotalStatus), l_iPercent);
                             }
                         }
@@ -1027,23 +1023,21 @@ namespace PSTMerge
         public int countNumPstFiles()
         {
             Application.DoEvents();
-            int l_iCount = 0;
-            l_iCount = m_objPstMergeFrm.lvwSelectPst.Items.Count;
-            return l_iCount; 
+            return m_objPstMergeFrm.lvwSelectPst.Items.Count; 
         }
 
         /// <summary>
         /// Updates the progress labels of status bar control in the form
         /// </summary>
-        /// <param name="p_strPstCnt">Current count of PST merging in progress</param>
+        /// <param name="p_iPstCnt">Current count of PST merging in progress</param>
         /// <param name="p_strPstName">Current PST name merging in progress</param>
         /// <param name="p_strFoldName">Current Folder name merging in progress</param>
-        public void updateProgressLabels(int p_strPstCnt, string p_strPstName, string p_strFoldName)
+        public void updateProgressLabels(int p_iPstCnt, string p_strPstName, string p_strFoldName)
         {
             try
             {
                 Application.DoEvents();
-                m_objPstMergeFrm.Invoke(new UpdateLabels(updateProgressSummary), p_strPstCnt, p_strPstName, p_strFoldName);
+                m_objPstMergeFrm.Invoke(new UpdateLabels(updateProgressSummary), p_iPstCnt, p_strPstName, p_strFoldName);
             }
             catch (Exception ex)
             {
@@ -1138,16 +1132,16 @@ namespace PSTMerge
 
         /// <summary>
         /// Update the progress details in the progress status panel
-        /// <param name="p_strPstCnt">Current PST count</param>
+        /// <param name="p_iPstCnt">Current PST count</param>
         /// <param name="p_strPstName">Current PST name</param>
         /// <param name="p_strFoldName">Current folder name</param>
         /// </summary>
-        public void updateProgressSummary(int p_strPstCnt, string p_strPstName, string p_strFoldName)
+        public void updateProgressSummary(int p_iPstCnt, string p_strPstName, string p_strFoldName)
         {
             try
             {
                 Application.DoEvents();
-                m_objPstMergeFrm.lblNumOfPst.Text = "( " + p_strPstCnt.ToString() + "/" + m_objPstMergeFrm.lvwSelectPst.Items.Count.ToString() + " )";
+                m_objPstMergeFrm.lblNumOfPst.Text = "( " + p_iPstCnt.ToString() + "/" + m_objPstMergeFrm.lvwSelectPst.Items.Count.ToString() + " )";
                 m_objPstMergeFrm.lblNameOfPst.Text = p_strPstName;
                 m_objPstMergeFrm.lblNameOfFolder.Text = p_strFoldName;
                 Application.DoEvents();
@@ -1309,7 +1303,6 @@ namespace PSTMerge
                 if (isRoot)
                 {
                     m_objMergePSTRootNode = new TreeNode(l_strText);
-                    string l_strPKString = null;
                     m_mainRootNode = m_objMergePSTRootNode;
                     m_objPstMergeFrm.Invoke(new updateTreeView(treeViewUpdate));
                 }
@@ -1426,7 +1419,6 @@ namespace PSTMerge
             try
             {
                 m_objMergePSTRootNode = new TreeNode(p_folderName);
-                string l_strPkString = null;
                 m_objPstMergeFrm.Invoke(new MergePSTAddRootNode(addRootNode), m_objMergePSTRootNode, p_folderName, p_folderPath, p_itemCount);
                 Application.DoEvents();
                 Application.DoEvents();
@@ -1512,22 +1504,22 @@ namespace PSTMerge
                 // The count follows a tab, as in "Inbox\t[12]". splitFolderName trims the tab away
                 // when it strips the count.
                 node.Text = p_folderName + "\t" + "[" + p_itemcount + "]";
-                string p_path = p_parentPath + "\\" + p_folderName;
+                string l_strPath = p_parentPath + "\\" + p_folderName;
 				
 
 				// "%2F" is replaced before "%25" so that an escaped percent sign followed by "2F"
 				// stays literal. For example, "%252F" becomes "%2F" and not "/". Reversing the two
 				// lines would turn it into "/".
-				p_path = p_path.Replace("%2F", "/");
-				p_path = p_path.Replace("%25", "%");
-                node.Tag = p_path;
+				l_strPath = l_strPath.Replace("%2F", "/");
+				l_strPath = l_strPath.Replace("%25", "%");
+                node.Tag = l_strPath;
 
-                // The folder type, and for type 0 the exact case-sensitive folder name, choose an
+                // The folder type, and for a mail folder the exact case-sensitive folder name, choose an
                 // index in the tree's image list. Any other type leaves the node's ImageIndex at
                 // its default.
                 switch (p_folderType)
                 {
-                    case 0:
+                    case MailItemTypes.olMailItem:
                         if (p_folderName == "Inbox")
                         {
                             node.ImageIndex = 7;
@@ -1564,23 +1556,23 @@ namespace PSTMerge
                             node.SelectedImageIndex = 14;
                         }
                         break;
-                    case 1:
+                    case MailItemTypes.olAppointmentItem:
                         node.ImageIndex = 2;
                         node.SelectedImageIndex = 2;
                         break;
-                    case 2:
+                    case MailItemTypes.olContactItem:
                         node.ImageIndex = 3;
                         node.SelectedImageIndex = 3;
                         break;
-                    case 3:
+                    case MailItemTypes.olTaskItem:
                         node.ImageIndex = 6;
                         node.SelectedImageIndex = 6;
                         break;
-                    case 4:
+                    case MailItemTypes.olJournalItem:
                         node.ImageIndex = 8;
                         node.SelectedImageIndex = 8;
                         break;
-                    case 5:
+                    case MailItemTypes.olNoteItem:
                         node.ImageIndex = 10;
                         node.SelectedImageIndex = 10;
                         break;
@@ -1627,19 +1619,19 @@ namespace PSTMerge
             }
         }
 
-        public void addRootNode(TreeNode p_objMergePstRootNode, string p_folderName, string p_parent, int p_folderItemCount)
+        public void addRootNode(TreeNode p_objMergePstRootNode, string p_folderName, string p_folderPath, int p_folderItemCount)
         {
             try
             {
                 // Same decoding order as in addtoTreeView, so Tags on both levels compare the same
                 // way in addNodesToTreeView and nodesearch.
-                p_parent = p_parent.Replace("%2F","/");
-                p_parent = p_parent.Replace("%25", "%");
+                p_folderPath = p_folderPath.Replace("%2F","/");
+                p_folderPath = p_folderPath.Replace("%25", "%");
                 Application.DoEvents();
                 // No space before the bracket here, as in "Inbox[12]". splitFolderName still
                 // strips it because it cuts at the last "[".
                 p_objMergePstRootNode.Text = p_folderName + "[" + p_folderItemCount + "]";
-                p_objMergePstRootNode.Tag = p_parent;
+                p_objMergePstRootNode.Tag = p_folderPath;
                 p_objMergePstRootNode.ImageIndex = 13;
                 p_objMergePstRootNode.SelectedImageIndex = 13;
                 // Adds to m_mainRootNode, so addMainRootNode must already have set that field for
@@ -1653,13 +1645,13 @@ namespace PSTMerge
             }
         }
 
-        public void addNodes(string p_objNodeText, TreeNode p_objFoldRootNode, ArrayList subFolderList, long p_lngTotalItems)
+        public void addNodes(string p_strNodeText, TreeNode p_objFoldRootNode, ArrayList subFolderList, long p_lngTotalItems)
         {
             try
             {
                 Application.DoEvents();
                 // m_objChildNode is replaced on every call and points at the node added last.
-                m_objChildNode = new TreeNode(p_objNodeText);
+                m_objChildNode = new TreeNode(p_strNodeText);
                 p_objFoldRootNode.Nodes.Add(m_objChildNode);
                 p_objFoldRootNode.Expand();
                 if (subFolderList.Count > 0)
@@ -1678,7 +1670,7 @@ namespace PSTMerge
                 }
                 // The icon is chosen by folder name with the count stripped and case ignored,
                 // unlike addtoTreeView, which compares exact names.
-                string l_strTrimmed = splitFolderName(p_objNodeText);
+                string l_strTrimmed = splitFolderName(p_strNodeText);
 
                 if (l_strTrimmed.Equals("Deleted Items", StringComparison.OrdinalIgnoreCase))
                 {
@@ -2093,7 +2085,7 @@ namespace PSTMerge
             {
                 int l_iPstCnt = 0;
                 bool l_bIsMerge = false;
-                ComparePst l_Obj = new ComparePst();
+                ComparePst l_objComparePst = new ComparePst();
 
                 // Here the flag is true for Join, the opposite of l_bMergeStatus in mergePst.
                 if (m_objPstMergeFrm.rbtnJoin.Checked)
@@ -2111,15 +2103,15 @@ namespace PSTMerge
                     l_iPstCnt = l_iPstCnt + 1;
                     m_objRedemptionLib.openPst(l_strPstPath, l_iPstCnt, l_bIsMerge);
                 }
-                l_Obj.dgViewForComparePst.DataSource = m_objRedemptionLib.m_objCompareTable;
-                foreach (DataGridViewColumn col in l_Obj.dgViewForComparePst.Columns)
+                l_objComparePst.dgViewForComparePst.DataSource = m_objRedemptionLib.m_objCompareTable;
+                foreach (DataGridViewColumn col in l_objComparePst.dgViewForComparePst.Columns)
                 {
                     col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                 }
 
                 // Modal; this method returns after the comparison window closes.
-                l_Obj.ShowDialog();
-                l_Obj.Dispose();
+                l_objComparePst.ShowDialog();
+                l_objComparePst.Dispose();
                 
             }
             catch (Exception ex)
@@ -2132,14 +2124,14 @@ namespace PSTMerge
         {
             try
             {
-                ProfileForm l_Obj = new ProfileForm();
-                l_Obj.ShowDialog();
+                ProfileForm l_objProfileForm = new ProfileForm();
+                l_objProfileForm.ShowDialog();
                 
                 // Read after the dialog closes, whatever it returned, and handed on to the
                 // library's session.
-                m_strProfileName = l_Obj.m_strProfileName;
-                m_strProfilePwd = l_Obj.m_strProfilePwd;
-                l_Obj.Dispose();
+                m_strProfileName = l_objProfileForm.m_strProfileName;
+                m_strProfilePwd = l_objProfileForm.m_strProfilePwd;
+                l_objProfileForm.Dispose();
                 m_objRedemptionLib.selectProfile(m_strProfileName, m_strProfilePwd);
              }
             catch (Exception ex)
