@@ -12,6 +12,7 @@ using log4net;
 using log4net.Config;
 using System.Windows.Forms;
 using PSTMerge.Properties;
+using PrinoVex.MergeLib;
 
 namespace PSTMerge
 {
@@ -27,12 +28,12 @@ namespace PSTMerge
             {
                 // Delegate.Combine and Remove return new delegates. The field must be reassigned
                 // for the change to take effect.
-                aq = (UpdateDGVStatus)Delegate.Combine(aq, value);
+                m_UpdtPstStts = (UpdateDGVStatus)Delegate.Combine(m_UpdtPstStts, value);
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                aq = (UpdateDGVStatus)Delegate.Remove(aq, value);
+                m_UpdtPstStts = (UpdateDGVStatus)Delegate.Remove(m_UpdtPstStts, value);
             }
         }
 
@@ -68,14 +69,14 @@ namespace PSTMerge
             try
             {
                 long l_MaxpstSize = 0;
-                string log_key = string.Empty;
+                string l_strMaxPstSize = string.Empty;
                 // Logging is configured first so that failures in the rest of the constructor can
                 // be logged.
                 initializeLogFile();
                 m_objReciever = p_objReciever;
                 m_bIsDemoVer = p_bIsDemoVer;
                 m_strAlterFoldName = p_strAlterFoldName;
-                log_key = ConfigurationManager.AppSettings["MaxPstSize"];
+                l_strMaxPstSize = ConfigurationManager.AppSettings["MaxPstSize"];
                 // The version-based limit applies only when no size has already been set on
                 // MessageClass, so a limit set elsewhere is not overwritten.
                 if (!MessageClass.SetMaxPSTFileSize)
@@ -327,13 +328,12 @@ namespace PSTMerge
         /// </summary>
         /// <param name="p_strPstPath"></param>
         /// <param name="p_strPstFldrName"></param>
-        public void updateLabels(int p_strPstCnt, string p_strPstPath, string p_strFoldName)
+        public void updateLabels(int p_iPstCnt, string p_strPstPath, string p_strFoldName)
         {
             try
             {
-                string strPstName = "";
-                strPstName = splitPstName(p_strPstPath);
-                m_objReciever.updateProgressLabels(p_strPstCnt, strPstName, p_strFoldName);
+                string strPstName = splitPstName(p_strPstPath);
+                m_objReciever.updateProgressLabels(p_iPstCnt, strPstName, p_strFoldName);
             }
             catch (System.Exception ex)
             {
@@ -348,17 +348,17 @@ namespace PSTMerge
         /// <returns></returns>
         private string splitPstName(string strToSplit)
         {
-            int strCnt = 0;
+            int iSlashIndex = 0;
             string strPstName = "";
             try
             {
-                strCnt = strToSplit.LastIndexOf("\\");
+                iSlashIndex = strToSplit.LastIndexOf("\\");
 
                 // Only a backslash after position 0 splits the path. A string without one, or
                 // starting with it, is used whole.
-                if (strCnt > 0) //Checks whether it is represented by 'Root'
+                if (iSlashIndex > 0) //Checks whether it is represented by 'Root'
                 {
-                    strPstName = strToSplit.Substring(strCnt + 1);
+                    strPstName = strToSplit.Substring(iSlashIndex + 1);
                 }
                 else
                 {
@@ -593,9 +593,9 @@ namespace PSTMerge
 
                 if (m_bMergeContact == true) // Merge selective 
                 {
-                    // DefaultItemType 2 marks a contact folder. In contact-only mode, every other
+                    // olContactItem marks a contact folder. In contact-only mode, every other
                     // folder type is skipped.
-                    if (rdoSearchFolder.DefaultItemType == 2) // Contact folder
+                    if (rdoSearchFolder.DefaultItemType == MailItemTypes.olContactItem) // Contact folder
                     {
                         try
                         {
@@ -635,7 +635,7 @@ namespace PSTMerge
         /// <returns></returns>
         public bool checkMergePSTFileSize()
         {
-            bool p_bResult = false;
+            bool l_bResult = false;
            
             try
             {
@@ -643,29 +643,29 @@ namespace PSTMerge
                 {
                     FileInfo fi = new FileInfo(m_objReciever.m_strDestPstPath);
                     // Integer division drops the remainder, so a 1.9 MB file counts as 1 MB.
-                    long l_StrDestPstSize = fi.Length / (1024 * 1024);
+                    long l_DestPstSize = fi.Length / (1024 * 1024);
 
                     // The comparison is strictly greater-than on whole megabytes. A file exactly
                     // at the limit keeps being filled, and a new file starts only after one more
                     // megabyte.
-                    if (l_StrDestPstSize > MessageClass.MaxPSTSize)
+                    if (l_DestPstSize > MessageClass.MaxPSTSize)
                     {
                         // A true result tells the caller that a new file was started and the
                         // current folder must be recreated there.
-                        p_bResult = true;
-                        string p_strDestPath = fi.DirectoryName;
+                        l_bResult = true;
+                        string l_strDestPath = fi.DirectoryName;
                         // The new name is built from m_strPstName in the same directory as the
                         // current file.
-                        string p_strDestPstName = getNewPstName(p_strDestPath, m_strPstName);
+                        string l_strDestPstName = getNewPstName(l_strDestPath, m_strPstName);
                         // The old store name must be read before DestinationLogOff, because the
                         // store object belongs to the session being closed.
                         m_strOldPSTName = m_objDestinationStore.Name;
-                        p_strDestPstName = Path.Combine(p_strDestPath, p_strDestPstName);
+                        l_strDestPstName = Path.Combine(l_strDestPath, l_strDestPstName);
                         DestinationLogOff();
                         // A fresh session is created before createNewPST because the new store is
                         // opened through m_objDestRDOSession.
                         m_objDestRDOSession = new Redemption.RDOSession();
-                        createNewPST(p_strDestPstName, m_bisUnicode, 0);
+                        createNewPST(l_strDestPstName, m_bisUnicode, 0);
                         // Cached destination folders point into the previous file. The cache is
                         // cleared so that every folder path is created again in the new file.
                         m_objDestFolder = null;
@@ -678,7 +678,7 @@ namespace PSTMerge
                 m_objLog4Net.Error("Redemption class -> checkMergePSTFileSize() : " + ex.Message);
                 m_objLog4Net.Error(" Stack Strace : " + ex.StackTrace);
             }
-            return p_bResult;
+            return l_bResult;
         }
 
 
@@ -796,9 +796,9 @@ namespace PSTMerge
         public void iteratemailitems(Redemption.RDOPstStore sourceStore, Redemption.RDOFolder rdoSearchFolder, string p_strParentPath)
         {
             Redemption.RDOFolder o_DestFolder = null;
-            string p_strsubfolderName = null;
-            int l_SubfolderCount = 0;
-            bool p_bMergePStCheck = false;
+            string l_strsubfolderName = null;
+            int l_ItemCount = 0;
+            bool l_bMergePStCheck = false;
             
             try
             {
@@ -819,25 +819,25 @@ namespace PSTMerge
                             }
 
                             Redemption.RDOMail lo_mail = rdoSearchFolder.Items[a];
-                            p_strsubfolderName = rdoSearchFolder.Name;
-                            l_SubfolderCount = rdoSearchFolder.Items.Count;
+                            l_strsubfolderName = rdoSearchFolder.Name;
+                            l_ItemCount = rdoSearchFolder.Items.Count;
 
                             // A null item is skipped and does not count as an error.
                             if (lo_mail == null)
                                 continue;
 
                             
-                            Redemption.RDOFolder2 p_sfolder = (Redemption.RDOFolder2)lo_mail.Parent;
-                            string p_spath = p_strParentPath;
+                            Redemption.RDOFolder2 l_sfolder = (Redemption.RDOFolder2)lo_mail.Parent;
+                            string l_spath = p_strParentPath;
                             // The size check runs before every single item, so a split can happen
                             // partway through a folder.
-                            p_bMergePStCheck = checkMergePSTFileSize();
+                            l_bMergePStCheck = checkMergePSTFileSize();
 
-                            if (p_bMergePStCheck == true) // A new destination PST was started
+                            if (l_bMergePStCheck == true) // A new destination PST was started
                             {
                                 // After a split, the folder is created in the new file even if its
                                 // path was cached before, because the cache has just been cleared.
-                                o_DestFolder = CreateFolder(sourceStore, p_sfolder, p_spath);
+                                o_DestFolder = CreateFolder(sourceStore, l_sfolder, l_spath);
 
                                 if (o_DestFolder != null)
                                 {
@@ -847,30 +847,30 @@ namespace PSTMerge
                                     // The destination folder is cached under the source parent
                                     // path. Later items from the same path reuse it instead of
                                     // creating the folder again.
-                                    m_folderList.Add(p_spath, o_DestFolder);
+                                    m_folderList.Add(l_spath, o_DestFolder);
                                 }
                             }
                             else
                             {
                                 // The cache is keyed by the parent path string, so two source
                                 // folders with the same path share one destination folder.
-                                if (m_folderList.Contains(p_spath)) //Checking for same folder in the new folder struct
+                                if (m_folderList.Contains(l_spath)) //Checking for same folder in the new folder struct
                                 {
                                     // Process windows messages
                                     Application.DoEvents();
-                                    o_DestFolder = (Redemption.RDOFolder)m_folderList[p_spath];
+                                    o_DestFolder = (Redemption.RDOFolder)m_folderList[l_spath];
                                     addItemToDestination(o_DestFolder, lo_mail);
                                 }
                                 else
                                 {
-                                    o_DestFolder = CreateFolder(sourceStore, p_sfolder, p_spath);
+                                    o_DestFolder = CreateFolder(sourceStore, l_sfolder, l_spath);
 
                                     if (o_DestFolder != null)
                                     {
                                         // Process windows messages
                                         Application.DoEvents();
                                         addItemToDestination(o_DestFolder, lo_mail);
-                                        m_folderList.Add(p_spath, o_DestFolder);
+                                        m_folderList.Add(l_spath, o_DestFolder);
                                     }
                                 }
                             }
@@ -892,50 +892,48 @@ namespace PSTMerge
                 else {
                     // An empty folder still gets a destination folder, so the folder tree is kept
                     // even when there are no items.
-                    Redemption.RDOFolder2 p_sfolder = (Redemption.RDOFolder2)rdoSearchFolder;
-                    string p_spath = p_strParentPath;
+                    Redemption.RDOFolder2 l_sfolder = (Redemption.RDOFolder2)rdoSearchFolder;
+                    string l_spath = p_strParentPath;
                     // The size check also runs for empty folders, so an oversize file is split
                     // before the folder is created.
-                    p_bMergePStCheck = checkMergePSTFileSize();
+                    l_bMergePStCheck = checkMergePSTFileSize();
 
-                    if (p_bMergePStCheck == true) // A new destination PST was started
+                    if (l_bMergePStCheck == true) // A new destination PST was started
                     {
-                        o_DestFolder = CreateFolder(sourceStore, p_sfolder, p_spath);
+                        o_DestFolder = CreateFolder(sourceStore, l_sfolder, l_spath);
 
                         if (o_DestFolder != null)
                         {
                             // Process windows messages
                             Application.DoEvents();
-                            m_folderList.Add(p_spath, o_DestFolder);
+                            m_folderList.Add(l_spath, o_DestFolder);
                         }
                     }
                     else
                     {
-                        if (m_folderList.Contains(p_spath)) //Checking for same folder in the new folder struct
+                        if (m_folderList.Contains(l_spath)) //Checking for same folder in the new folder struct
                         {
                             // Process windows messages
                             Application.DoEvents();
-                            o_DestFolder = (Redemption.RDOFolder)m_folderList[p_spath];
+                            o_DestFolder = (Redemption.RDOFolder)m_folderList[l_spath];
                         }
                         else
                         {
-                            o_DestFolder = CreateFolder(sourceStore, p_sfolder, p_spath);
+                            o_DestFolder = CreateFolder(sourceStore, l_sfolder, l_spath);
 
                             if (o_DestFolder != null)
                             {
                                 // Process windows messages
                                 Application.DoEvents();
-                                m_folderList.Add(p_spath, o_DestFolder);
+                                m_folderList.Add(l_spath, o_DestFolder);
                             }
                         }
                     }
                 }
-                // Only log output follows. l_SubfolderCount stays 0 when the folder has no items.
-                int l_TmpItems = 0;
-                l_TmpItems = m_iItm;
+                // Only log output follows. l_ItemCount stays 0 when the folder has no items.
                 m_objLog4Net.Info("Folder Name ::" + rdoSearchFolder.Name);
-                m_objLog4Net.Info("Folder Count::" + l_SubfolderCount.ToString());
-                m_objLog4Net.Info("Mail Count ::" + l_TmpItems);
+                m_objLog4Net.Info("Folder Count::" + l_ItemCount.ToString());
+                m_objLog4Net.Info("Mail Count ::" + m_iItm);
                 
             }
             catch (System.Exception ex)

@@ -21,8 +21,8 @@ namespace PSTMerge
             try
             {
                 int iItemCnt = 0;
-                string strSender = "";
-                string strReceiver;
+                string strSubject = "";
+                string strSenderAddress;
                 // The list is cleared on every call, so it only holds entries for the root folder
                 // being merged now.
                 uniqueItemList.Clear();
@@ -40,30 +40,30 @@ namespace PSTMerge
                     }
 
                     if (string.IsNullOrEmpty(objRootItem.Subject))
-                        strSender = "";
+                        strSubject = "";
                     else
                     {
-                        strSender = objRootItem.Subject;
-                        strSender = strSender.Trim();
+                        strSubject = objRootItem.Subject;
+                        strSubject = strSubject.Trim();
                     }
                     if (string.IsNullOrEmpty(objRootItem.SenderEmailAddress))
-                        strReceiver = "";
+                        strSenderAddress = "";
                     else
-                        strReceiver = objRootItem.SenderEmailAddress;
+                        strSenderAddress = objRootItem.SenderEmailAddress;
 
                     if (p_bRemoveDuplicate == true)
                     {
                         // Single quotes are doubled so that a quote inside the value does not end
                         // the quoted literal in the Find filter string.
-                        if (string.IsNullOrEmpty(strSender))
+                        if (string.IsNullOrEmpty(strSubject))
                         { }
                         else
-                            strSender = strSender.Replace("'", "''");
+                            strSubject = strSubject.Replace("'", "''");
 
-                        if (string.IsNullOrEmpty(strReceiver))
+                        if (string.IsNullOrEmpty(strSenderAddress))
                         { }
                         else
-                            strReceiver = strReceiver.Replace("'", "''");
+                            strSenderAddress = strSenderAddress.Replace("'", "''");
 
                         string StartDateTime;
                         string EndDateTime;
@@ -85,7 +85,7 @@ namespace PSTMerge
                         // built above. A match means the source item is skipped. If the lookup
                         // throws, the outer catch logs it and ends the whole loop.
                         RDOMail tmpFindRDOMail = tmpFindItems.Find(
-                                                                    "[SenderEmailAddress] = '" + strReceiver +
+                                                                    "[SenderEmailAddress] = '" + strSenderAddress +
                                                                     "'and [ReceivedTime] >= '" + StartDateTime +
                                                                     "' and [ReceivedTime] <= '" + EndDateTime + "'"
                         );
@@ -418,7 +418,7 @@ namespace PSTMerge
 
         private void OnCompleteProcess_C(string p_strStatus)
         {
-            aq(p_strStatus);
+            m_UpdtPstStts(p_strStatus);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -479,14 +479,14 @@ namespace PSTMerge
                 TotalItemCount = objRootFolder.Items.Count;
                 int defaultItemTypePhysical = m_objDestFolder.DefaultItemType;
                 RDOFolder2 objFold1 = (RDOFolder2)m_objDestFolder;
-                string ureFoldPath = objFold1.FolderPath;
+                string destFolderPath = objFold1.FolderPath;
 
-                string[] folderPathArr = ureFoldPath.Split(new string[] { @"\" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] folderPathArr = destFolderPath.Split(new string[] { @"\" }, StringSplitOptions.RemoveEmptyEntries);
                 // The first segment of the folder path is the store name.
                 string strStoreName = folderPathArr[0];
                 m_bRootflag = true;
                 m_objReciever.addMainNode(m_objDestinationStore.Name);
-                m_objReciever.addRootNodeToTreeView(f_strFolderName, defaultItemTypePhysical, ureFoldPath, strAcctName, TotalItemCount);
+                m_objReciever.addRootNodeToTreeView(f_strFolderName, defaultItemTypePhysical, destFolderPath, strAcctName, TotalItemCount);
                 m_ParentFolderText = f_strFolderName;
 
                 objDestRDOFolder = (Redemption.RDOFolder2)m_objDestFolder;
@@ -541,11 +541,11 @@ namespace PSTMerge
                                 RDOMail objSaveMail = null;
                                 m_strSavePath = Path.GetTempPath() + "import.msg";
 
-                                objMail.SaveAs(m_strSavePath, 9);
+                                objMail.SaveAs(m_strSavePath, rdoSaveAsType.olMSGUnicode);
 
                                 objSaveMail = m_objDestFolder.Items.Add(m_objDestFolder.DefaultItemType);
 
-                                objSaveMail.Import(m_strSavePath, 9);
+                                objSaveMail.Import(m_strSavePath, rdoSaveAsType.olMSGUnicode);
 
                                 objSaveMail.Save();
                             }
@@ -642,7 +642,7 @@ namespace PSTMerge
         public void iterateFolders(RDOFolder p_searchFolder, string p_parentPath, RDOFolder p_parentFolder)
         {
 
-            string strOldAdded = ""; string p_fldrName = p_searchFolder.Name;
+            string strOldAdded = ""; string strFldrName = p_searchFolder.Name;
             int defaultItemType = p_searchFolder.DefaultItemType;
             string ParentPath = p_parentPath;
 
@@ -663,9 +663,9 @@ namespace PSTMerge
                 // then becomes "%2F". Reversing the order would turn it into "/", which is wrong.
                 ParentPath = ParentPath.Replace("%2F", "/");
                 ParentPath = ParentPath.Replace("%25", "%");
-                p_fldrName = p_fldrName.Replace("%2F", "/");
-                p_fldrName = p_fldrName.Replace("%5C", @"\");
-                p_fldrName = p_fldrName.Replace("%25", "%");
+                strFldrName = strFldrName.Replace("%2F", "/");
+                strFldrName = strFldrName.Replace("%5C", @"\");
+                strFldrName = strFldrName.Replace("%25", "%");
 
                 if (!String.IsNullOrEmpty(m_strOldPSTName))
                 {
@@ -739,11 +739,11 @@ namespace PSTMerge
                             // must stay in this order.
                             m_strSavePath = Path.GetTempPath() + "import.msg";
 
-                            objMail.SaveAs(m_strSavePath, 9);
+                            objMail.SaveAs(m_strSavePath, rdoSaveAsType.olMSGUnicode);
 
                             objSaveMail = destFolder.Items.Add(p_searchFolder.DefaultItemType);
 
-                            objSaveMail.Import(m_strSavePath, 9);
+                            objSaveMail.Import(m_strSavePath, rdoSaveAsType.olMSGUnicode);
 
                             objSaveMail.Save();
                         }
@@ -897,18 +897,18 @@ namespace PSTMerge
                     // create duplicate folders.
                     if (objDestRDOFolder.Folders.Count > 0)
                     {
-                        int iIs = 0;
+                        int iFound = 0;
                         foreach (RDOFolder2 tmpChildFolder in objDestRDOFolder.Folders)
                         {
                             if (tmpChildFolder.Name == p_childFolder.Name)
                             {
                                 objDestRDOFolder = tmpChildFolder;
-                                iIs = 1;
+                                iFound = 1;
                                 break;
                             }
                         }
 
-                        if (iIs == 0)
+                        if (iFound == 0)
                         {
                             objDestRDOFolder = objDestRDOFolder.Folders.Add(p_childFolder.Name, defDestFolders);
                         }
@@ -975,7 +975,7 @@ namespace PSTMerge
                 if (objDestRDOFullFolder.FolderPath.Equals(p_parentPath))
                 {
 
-                    Redemption.rdoDefaultFolders defDestFolders = GetFolderType((RDOFolder)p_SourceFolder);
+                    Redemption.rdoDefaultFolders defDestFolders = GetFolderType(p_SourceFolder);
                     objChildFullFolder = (Redemption.RDOFolder2)m_objDestFolder.Folders.Add(p_SourceFolder.Name, defDestFolders);
                 }
                 else
@@ -992,31 +992,31 @@ namespace PSTMerge
                         {
                             // Intermediate folders get the same default type as the source folder
                             // being placed.
-                            Redemption.rdoDefaultFolders temporary_default = GetFolderType((RDOFolder)p_SourceFolder);
-                            objChildFullFolder = AddFolderToPST(objChildFullFolder, pathToMatch, arrOfFolders[i], temporary_default);
+                            Redemption.rdoDefaultFolders defIntermediateFolders = GetFolderType(p_SourceFolder);
+                            objChildFullFolder = AddFolderToPST(objChildFullFolder, pathToMatch, arrOfFolders[i], defIntermediateFolders);
                             pathToMatch = pathToMatch + arrOfFolders[i] + @"\";
                             continue;
                         }
                         pathToMatch = pathToMatch + arrOfFolders[i] + @"\";
                     }
-                    Redemption.rdoDefaultFolders defDestFolders = GetFolderType((RDOFolder)p_SourceFolder);
+                    Redemption.rdoDefaultFolders defDestFolders = GetFolderType(p_SourceFolder);
 
                     if (objChildFullFolder.Folders.Count > 0)
                     {
 
-                        int iIs = 0;
+                        int iFound = 0;
                         foreach (RDOFolder2 tmpChildFolder in objChildFullFolder.Folders)
                         {
                             if (tmpChildFolder.Name == p_SourceFolder.Name)
                             {
 
                                 objChildFullFolder = tmpChildFolder;
-                                iIs = 1;
+                                iFound = 1;
                                 break;
                             }
                         }
 
-                        if (iIs == 0)
+                        if (iFound == 0)
                         {
                             objChildFullFolder = (Redemption.RDOFolder2)objChildFullFolder.Folders.Add(p_SourceFolder.Name, defDestFolders);
                         }
@@ -1045,7 +1045,7 @@ namespace PSTMerge
         {
             // Returns 0 for a null folder or after an exception. Any message class not listed maps
             // to the Inbox type.
-            Redemption.rdoDefaultFolders objDestRDOFolder = 0;
+            Redemption.rdoDefaultFolders defFolderType = 0;
             try
             {
                 if (p_objFolder != null)
@@ -1054,25 +1054,25 @@ namespace PSTMerge
                     switch (p_objFolder.DefaultMessageClass)
                     {
                         case "IPM.Note":
-                            objDestRDOFolder = rdoDefaultFolders.olFolderInbox;
+                            defFolderType = rdoDefaultFolders.olFolderInbox;
                             break;
                         case "IPM.Contact":
-                            objDestRDOFolder = rdoDefaultFolders.olFolderContacts;
+                            defFolderType = rdoDefaultFolders.olFolderContacts;
                             break;
                         case "IPM.Appointment":
-                            objDestRDOFolder = rdoDefaultFolders.olFolderCalendar;
+                            defFolderType = rdoDefaultFolders.olFolderCalendar;
                             break;
                         case "IPM.Task":
-                            objDestRDOFolder = rdoDefaultFolders.olFolderTasks;
+                            defFolderType = rdoDefaultFolders.olFolderTasks;
                             break;
                         case "IPM.StickyNote":
-                            objDestRDOFolder = rdoDefaultFolders.olFolderNotes;
+                            defFolderType = rdoDefaultFolders.olFolderNotes;
                             break;
                         case "IPM.Activity":
-                            objDestRDOFolder = rdoDefaultFolders.olFolderJournal;
+                            defFolderType = rdoDefaultFolders.olFolderJournal;
                             break;
                         default:
-                            objDestRDOFolder = rdoDefaultFolders.olFolderInbox;
+                            defFolderType = rdoDefaultFolders.olFolderInbox;
                             break;
 
                     }
@@ -1082,7 +1082,7 @@ namespace PSTMerge
             catch (Exception ex)
             {
             }
-            return objDestRDOFolder;
+            return defFolderType;
         }
 
 

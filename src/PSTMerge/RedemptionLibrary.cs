@@ -54,7 +54,7 @@ namespace PSTMerge
         /// Declared as long so a running item tally over many large stores does not overflow an
         /// int.
         /// </summary>
-        private long p_lngItemTrack;
+        private long m_lngItemTrack;
         private Reciever m_objReciever;
         private string m_Outlookversion;
         private string m_strSourcePstPath;
@@ -169,7 +169,7 @@ namespace PSTMerge
         public delegate void AddTaskColumns();
         public event AddTaskColumns addTaskColEvent;
 
-        public delegate void LabelUpdate(int p_strPstCnt, string p_strPstPath, string p_strFoldName);
+        public delegate void LabelUpdate(int p_iPstCnt, string p_strPstPath, string p_strFoldName);
         public event LabelUpdate labelEvent;
 
         public delegate void ProgressUpdate(int p_iPercentVal);
@@ -194,17 +194,16 @@ namespace PSTMerge
         public event UpdatePstFldr PFldrname;
 
         /// <summary>
-        /// Parameters are the source store folder count and the source store item count, in that
-        /// order.
+        /// Parameters are the duplicate count and the item count, in that order.
         /// </summary>
-        public delegate void UpdateDGVCount(int p_iSourceStoreFoldCnt, int p_iSourceStoreInItemCnt);
+        public delegate void UpdateDGVCount(int p_iDupCnt, int p_iItemCnt);
         public event UpdateDGVCount RedLib_dgvCnt;
 
         /// <summary>
         /// Status text for the grid row of the current source; raised through UpdtPstStts.
         /// </summary>
         public delegate void UpdateDGVStatus(string p_strStatus);
-        private UpdateDGVStatus aq;
+        private UpdateDGVStatus m_UpdtPstStts;
         #endregion
     }
 }
