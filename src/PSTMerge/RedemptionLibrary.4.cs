@@ -28,13 +28,10 @@ namespace PSTMerge
                 // splits into "Store", "Top", "Sub" with no empty entries in front.
                 p_folderPath = p_folderPath.TrimStart('\\');
                 folderArray = p_folderPath.Split('\\');
-                folderArray = null;
-                folderArray = p_folderPath.Split('\\');
                 // Starting at index 2 skips the first two segments. For "Store\Top\Sub\Leaf" only
                 // "Sub" and "Leaf" are created, nested one inside the other.
                 for (int i = 2; i < folderArray.Length; i++)//Create folder
                 {
-                    RDOFolder t_rdoFolder = null;
                     folderName = folderArray[i];
                     mailStr = mailStr + folderName + @"\";
                     try
@@ -67,8 +64,8 @@ namespace PSTMerge
         public void addtoTreeView(RDOFolder p_folder, RDOFolder p_parentFolder)
         {
             string folderName;
-            int subItemCount;
-            string mailscheck;
+            int subFolderCount;
+            string parentEntryID;
             string path;
             int Itemcount;
             int itemtype;
@@ -78,14 +75,14 @@ namespace PSTMerge
             {
                 // Both folders are cast to RDOFolder2 to read FolderPath. A cast failure is caught
                 // by the outer handler, which logs it and adds nothing for this branch.
-                RDOFolder2 rdoSubFolder = (RDOFolder2)p_parentFolder;
+                RDOFolder2 rdoParentFolder = (RDOFolder2)p_parentFolder;
                 RDOFolder2 rdoCrntFolder = (RDOFolder2)p_folder;
                 folderName = p_folder.Name;
-                subItemCount = p_folder.Folders.Count;
+                subFolderCount = p_folder.Folders.Count;
                 Itemcount = p_folder.Items.Count;
-                mailscheck = p_parentFolder.EntryID;
+                parentEntryID = p_parentFolder.EntryID;
                 itemtype = p_folder.DefaultItemType;
-                path = rdoSubFolder.FolderPath;
+                path = rdoParentFolder.FolderPath;
                 folderpath = rdoCrntFolder.FolderPath;
                 // The node is added before its children, so a parent node always exists in the
                 // tree by the time its subfolders are added under its path.
@@ -140,7 +137,7 @@ namespace PSTMerge
                     rdoMail.SaveAs(tempMSGPath, rdoSaveAsType.olMSGUnicode);
                     // The new item is created with the destination folder's default type before
                     // Import fills in its content from the MSG.
-                    t_NewMail = (RDOMail)objDestFolder.Items.Add(objDestFolder.DefaultItemType);
+                    t_NewMail = objDestFolder.Items.Add(objDestFolder.DefaultItemType);
                     t_NewMail.Import(tempMSGPath, rdoSaveAsType.olMSGUnicode);
                     t_NewMail.Save();
                 }
@@ -521,9 +518,9 @@ namespace PSTMerge
                             {
                                 Application.DoEvents();
                                 indexstring = newFolder.Name;
-                                string str = mailStr.TrimEnd('\\');
-                                string parenttemp = str.Substring(0, str.LastIndexOf('\\'));
-                                string ownnametemp = str.Substring(str.LastIndexOf('\\'));
+                                string crntPath = mailStr.TrimEnd('\\');
+                                string parenttemp = crntPath.Substring(0, crntPath.LastIndexOf('\\'));
+                                string ownnametemp = crntPath.Substring(crntPath.LastIndexOf('\\'));
                                 switch (defaultSourceItemType)
                                 {
                                     case (int)rdoDefaultItemTypes.dtMail:
@@ -677,7 +674,7 @@ namespace PSTMerge
             string[] folderArray = null;
             string strFolderName = null;
             RDOFolders oParentFolders = null;
-            string strTemp = "";
+            string strDestPath = "";
             try
             {
                 if (!string.IsNullOrEmpty(p_strFolderPath))
@@ -692,15 +689,15 @@ namespace PSTMerge
                         if (i == 0)
                         {
                             strFolderName = m_objDestinationStore.Name;
-                            strTemp = strTemp + @"\\" + m_objDestinationStore.Name + @"\";
+                            strDestPath = strDestPath + @"\\" + m_objDestinationStore.Name + @"\";
                         }
                         else
                         {
                             strFolderName = folderArray[i];
-                            strTemp = strTemp + folderArray[i] + @"\";
+                            strDestPath = strDestPath + folderArray[i] + @"\";
                         }
 
-                        // The name is decoded after strTemp is built, so path lookups use the
+                        // The name is decoded after strDestPath is built, so path lookups use the
                         // encoded form while new folders get the readable name.
                         strFolderName = strFolderName.Replace("%2F", "/").Replace("%5C", "\\").Replace("%25", "%");
                         // At the root level the folder can only be looked up, never created. If
@@ -710,7 +707,7 @@ namespace PSTMerge
                         {
                             try
                             {
-                                oRetFolder = m_objDestRDOSession.GetFolderFromPath(strTemp);
+                                oRetFolder = m_objDestRDOSession.GetFolderFromPath(strDestPath);
                             }
                             catch (Exception exTemp1) { }
                         }
@@ -719,7 +716,7 @@ namespace PSTMerge
                             //Check if folder already exists
                             try
                             {
-                                oRetFolder = m_objDestRDOSession.GetFolderFromPath(strTemp);
+                                oRetFolder = m_objDestRDOSession.GetFolderFromPath(strDestPath);
                             }
                             catch (Exception exTemp2)
                             {
@@ -867,8 +864,8 @@ namespace PSTMerge
                 tempFolderName = tempFolderName.Replace("%25", "%");
                 switch (defaultSourceItemType)
                 {
-                    // Case 0 and the default case both create a mail folder.
-                    case 0:
+                    // The dtMail case and the default case both create a mail folder.
+                    case (int)rdoDefaultItemTypes.dtMail:
                         if (folderExist)
                             tempFolderName = tempFolderName + "_Mails";
                         rdoFolder = parentFolder.Folders.Add(tempFolderName, rdoDefaultFolders.olFolderInbox);
@@ -939,7 +936,6 @@ namespace PSTMerge
             int hour = 0;
             int min = 0;
             int sec = 0;
-            string str = "";
             string strDay = "";
             string strMonth = "";
             string strYear = "";
@@ -992,11 +988,11 @@ namespace PSTMerge
                 }
                 if (sec < 10)
                 {
-                    str = "0" + sec.ToString();
+                    strSec = "0" + sec.ToString();
                 }
                 else
                 {
-                    str = sec.ToString();
+                    strSec = sec.ToString();
                 }
 
                 System.Text.StringBuilder sb = new System.Text.StringBuilder(100);
@@ -1007,7 +1003,7 @@ namespace PSTMerge
                 }
                 else
                 {
-                    sb.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", strYear, strMonth, strDay, strHr, strMin, str);
+                    sb.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", strYear, strMonth, strDay, strHr, strMin, strSec);
                 }
                 ANSIDate = sb.ToString();
             }

@@ -601,27 +601,27 @@ namespace PSTMerge
 
                     return;
                 }
-                foreach (RDOFolder var in startFolder.Folders)
+                foreach (RDOFolder objSubFolder in startFolder.Folders)
                 {
                     // A folder matches only when both its name and its parent's name equal the
                     // selection, ignoring case; a name repeated under another parent is not shown.
-                    if (var.Name.Equals(p_strFolderClick, StringComparison.OrdinalIgnoreCase)
-                        && var.Parent.Name.Equals(p_strParentName, StringComparison.OrdinalIgnoreCase))
+                    if (objSubFolder.Name.Equals(p_strFolderClick, StringComparison.OrdinalIgnoreCase)
+                        && objSubFolder.Parent.Name.Equals(p_strParentName, StringComparison.OrdinalIgnoreCase))
                     {
                         // Displaying Mail items
-                        if (var.DefaultItemType == MailItemTypes.olMailItem)
+                        if (objSubFolder.DefaultItemType == MailItemTypes.olMailItem)
                         {
                             string strSender = "";
                             string strSubject = "";
                             string strReceivedTime = "";
                             string strSize = "";
                             addMailColumnsEvent(); //Mail Data
-                            if (var.Items.Count > 0)
+                            if (objSubFolder.Items.Count > 0)
                             {
                                 int iRowCnt = 0;
                                 decimal decSizeinKB = 0;
 
-                                foreach (var objNode in var.Items)
+                                foreach (var objNode in objSubFolder.Items)
                                 {
                                     RDOMail objItem = (RDOMail)objNode;
                                     strSender = objItem.SenderName;
@@ -643,7 +643,7 @@ namespace PSTMerge
                         }
 
                         // Displaying Contact items
-                        if (var.DefaultItemType == MailItemTypes.olContactItem)
+                        if (objSubFolder.DefaultItemType == MailItemTypes.olContactItem)
                         {
                             string strFirstName = "";
                             string strMiddleName = "";
@@ -651,12 +651,12 @@ namespace PSTMerge
                             string strEmail1Address = "";
                             addContactColEvent(); // Contact Data
 
-                            if (var.Items.Count > 0)
+                            if (objSubFolder.Items.Count > 0)
                             {
                                 int iRowCnt = 0;
                                 // Items of another type, such as distribution lists, are passed
                                 // over.
-                                foreach (var objNode in var.Items)
+                                foreach (var objNode in objSubFolder.Items)
                                 {
                                     RDOContactItem objContact = objNode as RDOContactItem;
                                     if (objContact == null)
@@ -675,16 +675,16 @@ namespace PSTMerge
                         }
 
                         // Displaying Calender items
-                        if (var.DefaultItemType == MailItemTypes.olAppointmentItem)
+                        if (objSubFolder.DefaultItemType == MailItemTypes.olAppointmentItem)
                         {
                             string strStartDate = "";
                             string strClndSubject = "";
                             string strLocation = "";
                             addCalenderColEvent(); //  Calender Data
-                            if (var.Items.Count > 0)
+                            if (objSubFolder.Items.Count > 0)
                             {
                                 int iRowCnt = 0;
-                                foreach (RDOAppointmentItem objCalender in var.Items)
+                                foreach (RDOAppointmentItem objCalender in objSubFolder.Items)
                                 {
                                     strStartDate = objCalender.Start.ToString();
                                     strClndSubject = objCalender.Subject;
@@ -698,7 +698,7 @@ namespace PSTMerge
                         }
 
                         //  Displaying Journal items
-                        if (var.DefaultItemType == MailItemTypes.olJournalItem)
+                        if (objSubFolder.DefaultItemType == MailItemTypes.olJournalItem)
                         {
                             string strJounralSubject = "";
                             string strJournalType = "";
@@ -707,10 +707,10 @@ namespace PSTMerge
                             addJournalColEvent(); // preview journal grid
 
 
-                            if (var.Items.Count > 0)
+                            if (objSubFolder.Items.Count > 0)
                             {
                                 int iRowCnt = 0;
-                                foreach (RDOJournalItem objJournal in var.Items)
+                                foreach (RDOJournalItem objJournal in objSubFolder.Items)
                                 {
                                     strJounralSubject = objJournal.Subject;
                                     strJournalType = objJournal.Type;
@@ -727,16 +727,16 @@ namespace PSTMerge
                         }
 
                         // Displaying Notes items
-                        if (var.DefaultItemType == MailItemTypes.olNoteItem)
+                        if (objSubFolder.DefaultItemType == MailItemTypes.olNoteItem)
                         {
                             string strNoteSubject = "";
                             string strModifiedDate = "";
                             addNoteColEvent(); // preview Note grid
 
-                            if (var.Items.Count > 0)
+                            if (objSubFolder.Items.Count > 0)
                             {
                                 int iRowCnt = 0;
-                                foreach (RDONoteItem objNote in var.Items)
+                                foreach (RDONoteItem objNote in objSubFolder.Items)
                                 {
                                     strNoteSubject = objNote.Subject;
                                     strModifiedDate = objNote.ReceivedTime.ToString();
@@ -750,7 +750,7 @@ namespace PSTMerge
                         }
 
                         //  Displaying Tasks items
-                        if (var.DefaultItemType == MailItemTypes.olTaskItem)
+                        if (objSubFolder.DefaultItemType == MailItemTypes.olTaskItem)
                         {
                             string strTaskSubject = "";
                             string strTaskStatus = "";
@@ -759,10 +759,10 @@ namespace PSTMerge
                             string strCategories = "";
                             addTaskColEvent(); // preview task grid
 
-                            if (var.Items.Count > 0)
+                            if (objSubFolder.Items.Count > 0)
                             {
                                 int iRowCnt = 0;
-                                foreach (RDOTaskItem objTask in var.Items)
+                                foreach (RDOTaskItem objTask in objSubFolder.Items)
                                 {
                                     strTaskSubject = objTask.Subject;
                                     strTaskStatus = objTask.Status.ToString();
@@ -780,9 +780,9 @@ namespace PSTMerge
                     }
 
                     //  If Folder has subfolder
-                    if (var.Folders.Count > 0)
+                    if (objSubFolder.Folders.Count > 0)
                     {
-                        displayItems(var, p_strFolderClick, p_strParentName, p_bIsRoot);
+                        displayItems(objSubFolder, p_strFolderClick, p_strParentName, p_bIsRoot);
                     }
                 } //  End Foreach
             }
@@ -1093,7 +1093,7 @@ namespace PSTMerge
                 // source file.
                 m_iFolderCnt = 0;
                 int iProgresVal = 0;
-                float f_fTest = 0;
+                float fPercentage = 0;
                 string strCurrProcStatus = "";
                 m_iPstCnt = iPstCnt;
 
@@ -1137,9 +1137,9 @@ namespace PSTMerge
                     subFolderList.Clear();
 
                     // Copying each contact folder
-                    foreach (RDOFolder var in m_objSourceStore.IPMRootFolder.Folders)
+                    foreach (RDOFolder objSubFolder in m_objSourceStore.IPMRootFolder.Folders)
                     {
-                        if (var.DefaultItemType == MailItemTypes.olContactItem)
+                        if (objSubFolder.DefaultItemType == MailItemTypes.olContactItem)
                         {
                             m_iFolderCnt++;
                             if (m_bIsDemoVer)
@@ -1153,17 +1153,17 @@ namespace PSTMerge
                                     break;
                                 }
                             }
-                            strCurrProcStatus = var.Name + " [" + var.Items.Count + "]";
-                            var.CopyTo(m_objDestFolder);
+                            strCurrProcStatus = objSubFolder.Name + " [" + objSubFolder.Items.Count + "]";
+                            objSubFolder.CopyTo(m_objDestFolder);
                             // Progress is folders copied over all top-level folders, not only
                             // contact folders, so it can stay below 100 when non-contact folders
                             // exist. Example: 2 copied of 8 gives (2/8)*100 = 25.
-                            f_fTest = ((float)m_iFolderCnt / (float)m_iTotalFolderCount) * 100;
-                            iProgresVal = (int)f_fTest;
+                            fPercentage = ((float)m_iFolderCnt / (float)m_iTotalFolderCount) * 100;
+                            iProgresVal = (int)fPercentage;
                             addingNodesEvent(strCurrProcStatus,
                                m_bRootflag, subFolderList, m_iTotalFolderCount, m_ParentFolderText);
 
-                            MergeFldrMsgProgress_C(iPstCnt, p_strSourcePstPath, var.Name);
+                            MergeFldrMsgProgress_C(iPstCnt, p_strSourcePstPath, objSubFolder.Name);
                             MergeProgress_C(iProgresVal);
 
                         }
