@@ -15,7 +15,6 @@ namespace PSTMerge
 
         #region -- MergeRootItems --
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void mergeRootItems(Redemption.RDOFolder p_objRootFolder, long p_lngItemTrack, bool p_bRemoveDuplicate)
         {
             try
@@ -125,7 +124,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="p_strSourcePstPath"></param>
         /// <param name="iPstCnt"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void mergePst(string p_strSourcePstPath, int iPstCnt, bool p_bIsMerge, bool p_bIsMergecontacts, bool p_bRemoveDuplicates, bool p_bExcludeDeletedItems)
         {
             try
@@ -215,7 +213,6 @@ namespace PSTMerge
         }
 
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void sourceLogoff()
         {
             try
@@ -246,7 +243,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="p_strSourcePstPath"></param>
         /// <param name="iPstCnt"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void mergePSTToDestination(string p_strSourcePstPath, int iPstCnt, bool p_bRemoveDuplicates, bool p_bExcludeDeletedItems, int f_iPercent, float f_fPercentVal, string f_strFolderName, bool p_mergcontacts)
         {
             try
@@ -308,7 +304,6 @@ namespace PSTMerge
         /// <param name="p_SourceStore">Source store object</param>
         /// <param name="p_objFolder">Source folder object</param>
         /// <param name="p_strFolderPath">Hierarchy path of the folder, such as \\Store\Folder</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void mergePSTItems(RDOPstStore p_SourceStore, RDOFolder p_objFolder, string p_strFolderPath)
         {
             try
@@ -358,7 +353,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="p_objDestFolder">Destination folder object</param>
         /// <param name="p_objMail">Source item</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void addItemToDestination(RDOFolder p_objDestFolder, RDOMail p_objMail)
         {
             try
@@ -421,7 +415,6 @@ namespace PSTMerge
             m_UpdtPstStts(p_strStatus);
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void addnode(string p_foldername, string p_defaultType)
         {
         }
@@ -436,7 +429,6 @@ namespace PSTMerge
         /// <param name="iPercent"></param>
         /// <param name="fPercentVal"></param>
         /// <param name="strFolderName"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void joinPST(string p_strSourcePstPath, int iPstCnt, bool p_bExcludeDeletedItems, ref int f_iPercent, ref float f_fPercentVal, ref string f_strFolderName)
         {
             RDOFolder2 objDestRDOFolder = null; int TotalItemCount = 0; string strAcctName = null; RDOFolder objRootFolder = null;
@@ -638,7 +630,6 @@ namespace PSTMerge
         /// <param name="p_searchFolder"></param>
         /// <param name="p_parentPath"></param>
         /// <param name="p_parentFolder"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void iterateFolders(RDOFolder p_searchFolder, string p_parentPath, RDOFolder p_parentFolder)
         {
 
@@ -817,7 +808,6 @@ namespace PSTMerge
         /// <param name="p_childFolder"></param>
         /// <param name="p_parentPath"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RDOFolder getFolderFromNewPst(RDOFolder p_childFolder, string p_parentPath)
         {
             string[] arrOfFolders = null;
@@ -935,7 +925,6 @@ namespace PSTMerge
         /// <param name="p_SourceFolder"></param>
         /// <param name="p_parentPath"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private RDOFolder2 getFolderFromDestPST(RDOFolder2 p_SourceFolder, string p_parentPath)
         {
             RDOFolder2 objChildFullFolder = null;
@@ -1040,7 +1029,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="p_objFolder"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private Redemption.rdoDefaultFolders GetFolderType(RDOFolder p_objFolder)
         {
             // Returns 0 for a null folder or after an exception. Any message class not listed maps
@@ -1094,7 +1082,6 @@ namespace PSTMerge
         /// <param name="p_folderName"></param>
         /// <returns></returns>
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RDOFolder getFromInnerFolders(string p_path, RDOFolder p_parent, string p_folderName)
         {
 
@@ -1147,7 +1134,6 @@ namespace PSTMerge
         /// <param name="p_folderName"></param>
         /// <param name="p_folderType"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private RDOFolder2 AddFolderToPST(RDOFolder2 p_parentFolder, string p_parenPath, string p_folderName, rdoDefaultFolders p_folderType)
         {
             RDOFolder2 tmpChildFolder = null;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Runtime.InteropServices;
 using SysFramework.Tools;
-using System.Runtime.CompilerServices;
 using Redemption;
 namespace PSTMerge
 {
@@ -15,7 +14,6 @@ namespace PSTMerge
         /// m_objDestFolder, returning the deepest folder reached. A segment that fails to add is
         /// logged and skipped, so the returned folder can be a parent rather than the full path.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public RDOFolder createFolderInNewPst(string p_folderPath)
         {
             string[] folderArray = null;
@@ -60,7 +58,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="p_folder"  type="SOURCE_FOLDER object"></param>
         /// <param name="p_parentFolder"  type="PARENT_FOLDER object"></param>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public void addtoTreeView(RDOFolder p_folder, RDOFolder p_parentFolder)
         {
             string folderName;
@@ -110,7 +107,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="rdoMail"  type="Redemption.RDOMail object"></param>
         /// <param name="objDestFolder"  type="DESTINATION Redemption.RDOFolder object"></param>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private void copyMail(RDOMail rdoMail, RDOFolder2 objDestFolder)
         {
             string tempMSGPath = "";
@@ -171,7 +167,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="f_strFolderToSearch"  type="Folder path"></param>
         /// <returns>ret: Boolean value</returns>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public bool checkFolderName(string f_strFolderToSearch)
         {
             bool ret = false;
@@ -201,7 +196,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="f_strFinal"  type="path of email to check duplication"></param>
         /// <returns> ret : Boolean value</returns>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public bool checkDuplicateItem(string f_strFinal)
         {
             bool ret = false;
@@ -230,7 +224,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="p_strPstPath"  type="PST file path to verify integrity"></param>
         /// <param name="p_bIsCorrupt"  type="For getting the result (ref : Boolean value)"></param>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public bool verifyCurruptPst(string p_strPstPath, ref bool p_bIsCorrupt)
         {
             bool bRetVal = false;
@@ -319,7 +312,6 @@ namespace PSTMerge
         /// This method create new Destination Merge PST file
         /// </summary>
         /// <param name="p_strDestPstPath"  type="PST file path to create "></param>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public bool createNewMergePst(string p_strDestPstPath, string strOthrname)
         {
             bool bIsMergePstCreated = false;
@@ -372,7 +364,6 @@ namespace PSTMerge
         /// <summary>
         /// Close connection with Destination PST file
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         internal void DestinationLogOff()
         {
             try
@@ -403,7 +394,6 @@ namespace PSTMerge
         /// from the source, a sibling folder with a type suffix such as "_Mails" or "_Calendars" is
         /// used or created instead. Returns the deepest folder, or null if creation failed.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         internal RDOFolder getFolder(RDOPstStore sourceStore, RDOFolder2 rdoSourceFolder, string folderPath)
         {
             RDOFolder newFolder = null;
@@ -666,7 +656,6 @@ namespace PSTMerge
         /// the store root. Only the last level gets the source folder's type; intermediate levels
         /// are created as plain folders. Returns the deepest folder, or null.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         internal RDOFolder CreateFolder(RDOPstStore p_SourceStore, RDOFolder2 p_rdoSourceFolder, string p_strFolderPath)
         {
             RDOFolder oRetFolder = null;
@@ -818,7 +807,6 @@ namespace PSTMerge
         /// <param name="f_tempfldrname"  type="String to split and replace"></param>
         /// <param name="replaceFolderPath"  type="Folder Path"></param>
         /// <returns>mailStr : path of replaced String</returns>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private string splitnreplace(string p_indexname, string f_tempfldrname, string replaceFolderPath)
         {
             string separator = "";
@@ -852,7 +840,6 @@ namespace PSTMerge
         /// calendar suffix here is "_Calendar", not "_Calendars". Returns rdoFolder unchanged if
         /// creation fails.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private RDOFolder createFolderForType(RDOFolder rdoFolder, RDOFolder parentFolder,
                                             string[] folderArray, int defaultSourceItemType, bool folderExist, int index)
         {
@@ -928,7 +915,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="p_iYear ,p_iMonth ,p_iDay,p_iHr,p_iMin,p_iSec "  type="Year, month, date, hour , minute, second"></param>
         /// <returns>ANSIDate : the given date and time as formatted text</returns>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private string ANSIDateFormat(int p_iYear, int p_iMonth, int p_iDay, int p_iHr, int p_iMin, int p_iSec, bool OnlyDate)
         {
             int day = 0;

@@ -13,7 +13,6 @@ namespace PSTMerge
     partial class RedemptionLibrary
     {
         // Initializing Log4net variable
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static RedemptionLibrary()
         {
             m_objLog4Net = log4net.LogManager.GetLogger("RedemptionLibrary");
@@ -30,7 +29,6 @@ namespace PSTMerge
         /// <param name="p_iHr">Hour in Integer format</param>
         /// <param name="p_iYear"> Year in Integer format</param>
         /// <returns>Date Time in string format</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string createDateTime(int p_iDay, int p_iMonth, int p_iSec,
                                        int p_iMin, int p_iHr, int p_iYear)
         {
@@ -150,7 +148,6 @@ namespace PSTMerge
         /// <param name="p_iHr">Hour in Integer format</param>
         /// <param name="p_iYear"> Year in Integer format</param>
         /// <returns>Date Time in string format</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string createStartDateTime(int p_iDay, int p_iMonth, int p_iSec,
                                             int p_iMin, int p_iHr, int p_iYear)
         {
@@ -266,7 +263,6 @@ namespace PSTMerge
         /// <param name="p_iHr">Hour in Integer format</param>
         /// <param name="p_iYear"> Year in Integer format</param>
         /// <returns>Date Time in string format</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string createEndDateTime(int p_iDay, int p_iMonth, int p_iSec, 
                                           int p_iMin, int p_iHr, int p_iYear)
         {
@@ -376,7 +372,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="p_objFolder">Root Folder</param>
         /// <returns>Folder Count</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int getFolderCount(Redemption.RDOFolder p_objFolder)
         {
             try
@@ -413,7 +408,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="p_objFolder">Root Folder</param>
         /// <returns>User Folder Count</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int getSubFolderCount(Redemption.RDOFolder p_objFolder)
         {
             try
@@ -451,7 +445,6 @@ namespace PSTMerge
         /// <param name="f_strParentName">Folder if having a Parent with Same Name</param>
         /// <param name="f_strFolderPath">Path of the Folder</param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool searchSimilarFolder(Redemption.RDOFolder p_objFolder,
                                          string f_strFolderToSearch,
                                          string f_strParentName, string f_strFolderPath)
@@ -503,7 +496,6 @@ namespace PSTMerge
         /// <param name="p_objFolder">Root Folder</param>
         /// <param name="f_strFolderToSearch">Folder to Search</param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool searchParentFolder(Redemption.RDOFolder p_objFolder, string f_strFolderToSearch)
         {
             try
@@ -545,7 +537,6 @@ namespace PSTMerge
         /// <param name="p_strMergedPstPath">Merge PST Path</param>
         /// <param name="p_strFolderClick">Folder selected for preview item</param>
         /// <param name="p_bIsRoot">Is Root node</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void previewItemDisplay(string p_strMergedPstPath, string p_strFolderClick, string p_strParentName, bool p_bIsRoot)
         {
             try
@@ -567,7 +558,6 @@ namespace PSTMerge
         /// <param name="p_strFolderClick">Folder selected for preview item</param>
         /// <param name="p_strParentName">Parent name of the selected folder</param>
         /// <param name="p_bIsRoot">Is Root node</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void displayItems(RDOFolder startFolder, string p_strFolderClick,
             string p_strParentName, bool p_bIsRoot)
         {
@@ -798,7 +788,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="input">Normal string</param>
         /// <returns>MD5 string</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string createMD5Hash(string input)
         {
             // Use input string to calculate MD5 hash
@@ -822,7 +811,6 @@ namespace PSTMerge
         /// Method to create Data Table for comparing folders in PST
         /// </summary>
         /// <param name="p_objListOfPst">Files/Folder list to create Data Table</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void createDataTable(System.Collections.ArrayList p_objListOfPst)
         {
             try
@@ -868,7 +856,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="p_strSourcePstPath">File/Folder path of PST files</param>
         /// <param name="p_iPstCnt">counter number associated with PST</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void openPst(string p_strSourcePstPath, int p_iPstCnt, bool p_bIsJoin)
         {
             try
@@ -971,7 +958,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="p_objFolder">Folder with which traversing has to be started</param>
         /// <param name="p_iColumnIndex">Column index for table</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void traverseFolder(Redemption.RDOFolder p_objFolder, int p_iColumnIndex)
         {
             try
@@ -1031,7 +1017,6 @@ namespace PSTMerge
         /// </summary>
         /// <param name="p_objFolder"> Folder with which traversing has to be started</param>
         /// <param name="p_iColumnIndex">Column index for table</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void traverseJoinFolders(Redemption.RDOFolder p_objFolder, int p_iColumnIndex)
         {
             try
@@ -1084,7 +1069,6 @@ namespace PSTMerge
         }
 
         // Method to merge Contacts
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void mergeContacts(string p_strSourcePstPath, int iPstCnt, bool p_bIsMerge, bool p_bRemoveDuplicates)
         {
             try
@@ -1199,7 +1183,6 @@ namespace PSTMerge
         /// <param name="p_pstcount">Count of pst which is being merged</param>
         /// <param name="p_bisRmvDupli">True or False - to remove duplicate or not</param>
         /// <returns>None</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void mergecontactfunction(RDOPstStore p_SourceStore, RDOPstStore p_DestStore
             , int p_pstcount, bool p_bisRmvDupli, bool p_bMergeContacts)
         {

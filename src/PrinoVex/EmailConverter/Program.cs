@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 
 using PrinoVex.Gadgets;
 
@@ -8,7 +7,6 @@ namespace PrinoVex.EmailConverter
 {
     static class Program
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [STAThread]
         static void Main()
         {
