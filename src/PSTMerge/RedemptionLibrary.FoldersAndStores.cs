@@ -407,7 +407,6 @@ namespace PSTMerge
             string fixedstorename = null;
             int defaultSourceItemType = 0;
             bool folderExist = false;
-            string tempsplitfoldername = null;
             ArrayList splitfoldernamearray = new ArrayList();
             try
             {
@@ -447,7 +446,6 @@ namespace PSTMerge
                         Application.DoEvents();
                         newFolder = null;
                         folderExist = false;
-                        tempsplitfoldername = null;
                         // mailStr grows by one level on each pass: "\\Dest\", then
                         // "\\Dest\Inbox\", and so on.
                         mailStr = mailStr + folderlist[i] + "\\";
@@ -523,7 +521,7 @@ namespace PSTMerge
                                         parenttemp = parenttemp + ownnametemp + "_Calendars";
                                         splitItem = newFolder.Name + "_Calendars";
                                         splitfoldernamearray.Add(newFolder.Name);
-                                        newFolder = m_objDestRDOSession.GetFolderFromPath(parenttemp); ;
+                                        newFolder = m_objDestRDOSession.GetFolderFromPath(parenttemp);
                                         break;
                                     case (int)rdoDefaultItemTypes.dtContact:
                                         parenttemp = parenttemp + ownnametemp + "_Contacts";
@@ -809,7 +807,6 @@ namespace PSTMerge
         /// <returns>mailStr : path of replaced String</returns>
         private string splitnreplace(string p_indexname, string f_tempfldrname, string replaceFolderPath)
         {
-            string separator = "";
             string[] splitter = null;
             string mailStr = null;
             try

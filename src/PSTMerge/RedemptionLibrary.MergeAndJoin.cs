@@ -250,7 +250,6 @@ namespace PSTMerge
                 m_iFolderCnt = 0;
                 m_iTotalFolderCount = 0;
                 int iSourceCnt = m_objSourceStore.IPMRootFolder.Folders.Count;
-                int i = 0;
                 m_bMergeContact = p_mergcontacts;
                 m_bExcludeDeletedItems = p_bExcludeDeletedItems;
         
@@ -814,7 +813,6 @@ namespace PSTMerge
             string strFolderPath = null;
             RDOFolder2 objDestRDOFullFolder = null;
             RDOFolder objDestRDOFolder = null;
-            string strChildFolder = null;
 
             try
             {
@@ -930,7 +928,6 @@ namespace PSTMerge
             RDOFolder2 objChildFullFolder = null;
             string[] arrOfFolders = null;
             RDOFolder2 objDestRDOFullFolder = null;
-            string strFolderPath = null;
 
             try
             {
